@@ -1,0 +1,1392 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using App.Forms;
+using App.Forms.Editor;
+using App.Registration;
+using au;
+using ay;
+using bc;
+using Converters.Properties;
+using Dbf;
+using FieldExport;
+using IniFiles;
+using Options;
+using Progress;
+using Trees;
+
+namespace Transfer.Forms
+{
+    public partial class MainForm : Form
+    {
+        private bool converting = false;
+        private bool conversionDone = false;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            this.AllowDrop = true;
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop);
+
+            ShowSettingsInControls();
+
+            RefreshSheetLists();
+            AppCore.AppSettings.ajj("open");
+            PasswordBox.Hide();
+            applyPassword.Hide();
+            ToolTip toolTip1 = new ToolTip();
+            toolTip1.SetToolTip(this.PasswordBox, "Optional password");
+            PasswordBox.Text = AppCore.AppSettings.ahw;
+        }
+        private void MainForm_DragEnter(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                e.Effect = DragDropEffects.Copy;
+                
+        }
+
+        private void MainForm_DragDrop(object sender, DragEventArgs e)
+        {
+            string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            foreach (string file in files)
+            {
+                addFile(file);
+            }            
+        }
+
+        public void ShowSettingsInControls()
+        {
+            AppCore.AppSettings.ajg("");
+
+            object ico = Resources.ResourceStore.GetObject(AppCore.AppInfo.aur() + "ico");
+            if (ico is Icon)
+                this.Icon = ico as Icon;
+
+            this.tabControl.SelectedIndexChanged += new EventHandler(this.tabControl_SelectedIndexChanged);
+            LoadTree();
+            AppCore.AppSettings.aiz(this.encodingsList);
+            this.encodingsList.SelectedIndex = AppCore.AppSettings.aje(AppCore.AppSettings.afq);
+            AppCore.AppSettings.aiz(this.targetCharset);
+            this.targetCharset.SelectedIndex = AppCore.AppSettings.aje(AppCore.AppSettings.afr);
+            this.openFileDlg.Filter = AppCore.AppSettings.aii + "All files (*.*)|*.*";
+                
+            if (AppCore.AppSettings.ahy.Count > 0)
+            {
+                if (AppCore.AppSettings.aid || AppCore.AppSettings.aic) 
+                    this.filesTree.Nodes.Clear();
+                foreach (string path in AppCore.AppSettings.ahy)
+                {
+                    addFile(path);
+                }
+            }
+            foreach (string str in AppCore.AppSettings.aft)
+                this.outputBox.Items.Add(str);
+            addToPath(AppCore.AppSettings.afs);            
+            this.outputBox.Text = AppCore.AppSettings.afs;
+            this.separate.Checked = AppCore.AppSettings.afu;                
+            switch (AppCore.AppSettings.afv)
+            {
+                case ConflictAction.overwriteType:
+                default:
+                    this.overF1.Checked = true;
+                    break;
+                case ConflictAction.useType:
+                    this.overF2.Checked = true;
+                    break;
+                case ConflictAction.skipType:
+                    this.overF3.Checked = true;
+                    break;
+                case ConflictAction.uniqueType:
+                    this.overF4.Checked = true;
+                    break;
+                case ConflictAction.askType:
+                    this.overF5.Checked = true;
+                    break;
+            }
+            switch (AppCore.AppSettings.afw)
+            {
+                case ConflictAction.overwriteType:
+                default:
+                    this.overT1.Checked = true;
+                    break;
+                case ConflictAction.useType:
+                    this.overT2.Checked = true;
+                    break;
+                case ConflictAction.skipType:
+                    this.overT3.Checked = true;
+                    break;
+                case ConflictAction.uniqueType:
+                    this.overT4.Checked = true;
+                    break;
+                case ConflictAction.askType:
+                    this.overT5.Checked = true;
+                    break;
+            }
+            this.filesTree.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.filesTree_NodeMouseClick);
+            ToolTip toolTip1 = new ToolTip();
+            toolTip1.SetToolTip(this.updateSpinner, "The app is checking that tables in source files were not changed since last use.\nIt could take some time for large files.\nDo not worry, you can still use the program.");
+            this.saveFileDlg.DefaultExt = AppCore.AppSettings.aih;
+            this.saveFileDlg.Filter = AppCore.AppSettings.aij + "All files (*.*)|*.*";
+        }
+        private void LoadTree()
+        {
+            try
+            {
+                if (File.Exists(AppCore.AppSettings.aim))
+                {
+                    List<TreeNode> nodes = new List<TreeNode>();
+                    TreeNode file = null;
+                    foreach (string line in File.ReadAllLines(AppCore.AppSettings.aim))
+                    {
+                        string[] parts = line.Split(new[] { '\t' }, 3);
+                        if (parts.Length != 3)
+                            throw new InvalidDataException();
+                        TreeNode node = new TreeNode(parts[2]);
+                        node.Checked = parts[1] == "1";
+                        if (parts[0] == "F")
+                        {
+                            file = node;
+                            nodes.Add(node);
+                        }
+                        else if (parts[0] == "S" && file != null)
+                            file.Nodes.Add(node);
+                        else
+                            throw new InvalidDataException();
+                    }
+                    
+                    filesTree.Nodes.Clear();
+                    filesTree.Nodes.AddRange(nodes.ToArray());
+                }
+            }
+            catch (Exception)
+            {
+                ;
+            }
+        }
+
+        private void SaveTree()
+        {
+            if (!AppCore.AppSettings.aid && !AppCore.AppSettings.aic)
+            {
+                try
+                {
+                    List<string> lines = new List<string>();
+                    foreach (TreeNode file in filesTree.Nodes)
+                    {
+                        lines.Add("F\t" + (file.Checked ? "1" : "0") + "\t" + file.Text);
+                        foreach (TreeNode sheet in file.Nodes)
+                            lines.Add("S\t" + (sheet.Checked ? "1" : "0") + "\t" + sheet.Text);
+                    }
+                    File.WriteAllLines(AppCore.AppSettings.aim, lines);
+                }
+                catch (Exception)
+                {
+                    ;
+                }
+            }
+        }
+        public void PopulateOptionsPage()
+        {
+            CheckBox cb;
+
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "firstLine");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.ahd;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "allCharacter");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.ahe;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "memoCharacter");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.ahg;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "skipZeroes");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.ahj;
+
+            NumericUpDown n;
+
+            n = (NumericUpDown)FindControlByName(this.OptionsTab, "maxCharLen");
+            if (n != null) 
+                n.Value = AppCore.AppSettings.ahh;
+            n = (NumericUpDown)FindControlByName(this.OptionsTab, "spacing");
+            if (n != null) 
+                n.Value = AppCore.AppSettings.ahi;
+            n = (NumericUpDown)FindControlByName(this.OptionsTab, "startRow");
+            if (n != null) 
+                n.Value = AppCore.AppSettings.ahn;
+            
+            ComboBox delim;
+
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterFields");
+            if (delim != null) 
+                delim.Text = AppCore.AppSettings.agb;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterRecords");
+            if (delim != null) 
+                delim.SelectedIndex = Math.Max(0, delim.Items.IndexOf(AppCore.AppSettings.aga));
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "dateFormat");
+            if (delim != null) 
+                delim.SelectedIndex = AppCore.AppSettings.agk;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "dateAsNull");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agl;
+            
+            skipDel.Checked = AppCore.AppSettings.agr;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "typeOfFile");
+            if (delim != null) 
+                delim.SelectedIndex = AppCore.AppSettings.agc;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "removeSpaces");
+            if (delim != null) 
+                delim.SelectedIndex = AppCore.AppSettings.agi;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "removeCRLF");
+            if (delim != null) 
+                delim.SelectedIndex = AppCore.AppSettings.agh;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "logical");
+            if (delim != null) 
+                delim.SelectedIndex = AppCore.AppSettings.agm;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "textInQuotes");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agd;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "allInQuotes");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.age;
+            TextBox escapeQuote;
+            
+            escapeQuote = (TextBox)FindControlByName(this.OptionsTab, "escapeQuote");
+            if (escapeQuote != null) 
+                escapeQuote.Text = AppCore.AppSettings.agg;
+            TextBox escapeChar;
+            
+            escapeChar = (TextBox)FindControlByName(this.OptionsTab, "escapeChar");
+            if (escapeChar != null) 
+                escapeChar.Text = AppCore.AppSettings.agf;
+            TextBox customCRLF;
+            
+            customCRLF = (TextBox)FindControlByName(this.OptionsTab, "customCRLF");
+            if (customCRLF != null) 
+                customCRLF.Text = AppCore.AppSettings.agj;
+            TextBox driverName;
+            
+            driverName = (TextBox)FindControlByName(this.OptionsTab, "driverName");
+            if (driverName != null) 
+                driverName.Text = AppCore.AppSettings.agq;
+            TextBox singleSheet;
+            
+            singleSheet = (TextBox)FindControlByName(this.OptionsTab, "singleSheet");
+            if (singleSheet != null) 
+                singleSheet.Text = AppCore.AppSettings.aho;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "upperNames");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.ahf;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "fileHeader");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.afx;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "fileBody");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.afy;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "dropTable");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.aha;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "deleteTable");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.ahc;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "brackets");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agw;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "backticks");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agx;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "fieldNames");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agy;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "typesInFile");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.afz;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "numberOfRecord");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agt;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "deletionMark"); 
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agu;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "cData");
+            if (cb != null) 
+                cb.Checked = AppCore.AppSettings.agv;
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "blockSize");
+            if (delim != null)
+            {
+                delim.Items.Clear();
+                for (int i = 0; i < AppCore.AppSettings.aif.Count(); i++)
+                    delim.Items.Add(AppCore.AppSettings.aif[i].ToString());
+
+                delim.SelectedIndex = AppCore.AppSettings.aix(AppCore.AppSettings.agp);
+            }
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "precision");
+            if (delim != null)
+                delim.SelectedIndex = AppCore.AppSettings.ahh;
+
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "quotesType");
+            if (delim != null)
+                delim.SelectedIndex = AppCore.AppSettings.ahb;
+
+            TrackBar b;
+            
+            b = (TrackBar)FindControlByName(this.OptionsTab, "addGo");
+            if (b != null)
+            {
+                b.Maximum = Math.Max(b.Maximum, AppCore.AppSettings.agz / 10);
+                b.Value = AppCore.AppSettings.agz / 10;
+            }
+            
+            b = (TrackBar)FindControlByName(this.OptionsTab, "maxFileSize");
+            if (b != null)
+            {
+                b.Maximum = Math.Max(b.Maximum, AppCore.AppSettings.ahm / 1000);
+                b.Value = AppCore.AppSettings.ahm / 1000;
+            }
+        }
+        public void HideEncodingsCombo()
+        {
+                this.encodingsList.Visible = false;
+        }
+        public void HideExistingTables()
+        {
+            this.existingTables.Visible = false;
+        }
+        public void HideTargetCharset()
+        {
+            this.targetCharset.Visible = false;
+            this.targetCharsetText.Visible = false;
+        }
+        public void HideSkipDeleted()
+        {
+            skipDel.Visible = false;
+        }
+
+        private void RefreshSheetLists()
+        {
+            BackgroundWorker bw = new BackgroundWorker();
+            bw.WorkerReportsProgress = true;
+            bw.DoWork += (o, args) =>
+            {
+                updateSpinner.Visible = true;
+                foreach (TreeNode node in filesTree.Nodes)
+                {
+                        if (converting) break;
+                        if (node.Parent == null)
+                        {
+                            List<String> recentSheets = AppCore.AppInfo.aut(node.Text, false);
+
+                            if (recentSheets.Count > 0 || node.Nodes.Count > 0)
+                            {
+                                bool change = true;
+                                if (recentSheets.Count == node.Nodes.Count)
+                                {
+                                    change = false;
+                                    foreach (TreeNode n in node.Nodes)
+                                    {
+                                        if (recentSheets.IndexOf(n.Text) < 0)
+                                        {
+                                            change = true;
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                if (converting) break;
+                                if (change)
+                                {
+                                    node.Nodes.Clear();
+                                    foreach (string sheet in recentSheets)
+                                        bw.ReportProgress(0, new NodeTag(node, sheet));
+                                }
+                            }
+                        }
+                }
+            };
+            bw.ProgressChanged += AddSheetsList_ProgressChanged;
+            bw.RunWorkerCompleted += (o, args) =>
+            {
+                updateSpinner.Visible = false;
+            };
+            try
+            {
+                bw.RunWorkerAsync();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+        private void AddSheetsList_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            try
+            {
+                NodeTag n = (NodeTag)e.UserState;
+                addSheet(n.Node, n.Key, n.Node.Checked);
+            }
+            catch (Exception)
+            {
+            }
+        }
+        public bool IsReadyToConvert()
+        {
+            next(null, null);
+            if (tabControl.SelectedTab != outputPage)
+                return false;
+            next(null, null);
+            if (tabControl.SelectedTab != OptionsTab)
+                return false;
+            next(null, null);
+            if (!converting)
+                return false;
+
+
+            return true;
+        }
+
+        private void start()
+        {
+            SaveTree();
+
+            CheckBox cb;
+
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "firstLine");
+            if (cb != null) 
+                AppCore.AppSettings.ahd = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "allCharacter");
+            if (cb != null) 
+                AppCore.AppSettings.ahe = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "memoCharacter");
+            if (cb != null) 
+                AppCore.AppSettings.ahg = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "skipZeroes");
+            if (cb != null) 
+                AppCore.AppSettings.ahj = cb.Checked;
+
+            NumericUpDown n;
+
+            n = (NumericUpDown)FindControlByName(this.OptionsTab, "maxCharLen");
+            if (n != null)
+                AppCore.AppSettings.ahh = (int)n.Value;
+            n = (NumericUpDown)FindControlByName(this.OptionsTab, "spacing");
+            if (n != null)
+                AppCore.AppSettings.ahi = (int)n.Value;
+            n = (NumericUpDown)FindControlByName(this.OptionsTab, "startRow");
+            if (n != null)
+                AppCore.AppSettings.ahn = (int)n.Value;
+
+            ComboBox delim;
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterFields");
+            if (delim != null)
+                AppCore.AppSettings.agb = delim.Text;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterRecords");
+            if (delim != null)
+                AppCore.AppSettings.aga = delim.SelectedItem.ToString();
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "dateFormat");
+            if (delim != null)
+                AppCore.AppSettings.agk = delim.SelectedIndex;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "dateAsNull");
+            if (cb != null)
+                AppCore.AppSettings.agl = cb.Checked;
+
+            AppCore.AppSettings.agr = skipDel.Checked;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "typeOfFile");
+            if (delim != null)
+                AppCore.AppSettings.agc = delim.SelectedIndex;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "removeSpaces");
+            if (delim != null)
+                AppCore.AppSettings.agi = delim.SelectedIndex;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "removeCRLF");
+            if (delim != null)
+                AppCore.AppSettings.agh = delim.SelectedIndex;
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "logical");
+            if (delim != null)
+                AppCore.AppSettings.agm = delim.SelectedIndex;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "textInQuotes");
+            if (cb != null)
+                AppCore.AppSettings.agd = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "allInQuotes");
+            if (cb != null)
+                AppCore.AppSettings.age = cb.Checked;
+            TextBox escapeQuote;
+            
+            escapeQuote = (TextBox)FindControlByName(this.OptionsTab, "escapeQuote");
+            if (escapeQuote != null)
+                AppCore.AppSettings.agg = escapeQuote.Text;
+            TextBox escapeChar;
+            
+            escapeChar = (TextBox)FindControlByName(this.OptionsTab, "escapeChar");
+            if (escapeChar != null)
+                AppCore.AppSettings.agf = escapeChar.Text;
+            TextBox customCRLF;
+            
+            customCRLF = (TextBox)FindControlByName(this.OptionsTab, "customCRLF");
+            if (customCRLF != null)
+                AppCore.AppSettings.agj = customCRLF.Text;
+            TextBox driverName;
+            
+            driverName = (TextBox)FindControlByName(this.OptionsTab, "driverName");
+            if (driverName != null)
+                AppCore.AppSettings.agq = driverName.Text;
+            TextBox singleSheet;
+            
+            singleSheet = (TextBox)FindControlByName(this.OptionsTab, "singleSheet");
+            if (singleSheet != null)
+                AppCore.AppSettings.aho = singleSheet.Text;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "upperNames");
+            if (cb != null)
+                AppCore.AppSettings.ahf = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "fileHeader");
+            if (cb != null)
+                AppCore.AppSettings.afx = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "fileBody");
+            if (cb != null)
+                AppCore.AppSettings.afy = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "dropTable");
+            if (cb != null)
+                AppCore.AppSettings.aha = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "deleteTable");
+            if (cb != null)
+                AppCore.AppSettings.ahc = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "brackets");
+            if (cb != null)
+                AppCore.AppSettings.agw = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "backticks");
+            if (cb != null)
+                AppCore.AppSettings.agx = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "fieldNames");
+            if (cb != null)
+                AppCore.AppSettings.agy = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "typesInFile");
+            if (cb != null)
+                AppCore.AppSettings.afz = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "numberOfRecord");
+            if (cb != null)
+                AppCore.AppSettings.agt = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "deletionMark"); 
+            if (cb != null)
+                AppCore.AppSettings.agu = cb.Checked;
+            cb = (CheckBox)FindControlByName(this.OptionsTab, "cData");
+            if (cb != null)
+                AppCore.AppSettings.agv = cb.Checked;
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "blockSize");
+            if (delim != null)
+                AppCore.AppSettings.agp = AppCore.AppSettings.aif[delim.SelectedIndex];
+            
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "precision");
+            if (delim != null)
+                AppCore.AppSettings.ahh = delim.SelectedIndex;
+
+            delim = (ComboBox)FindControlByName(this.OptionsTab, "quotesType");
+            if (delim != null)
+                AppCore.AppSettings.ahb = delim.SelectedIndex;
+
+            TrackBar b;
+        
+            b = (TrackBar)FindControlByName(this.OptionsTab, "addGo");
+            if (b != null)
+                AppCore.AppSettings.agz = b.Value * 10;
+            b = (TrackBar)FindControlByName(this.OptionsTab, "maxFileSize");
+            if (b != null)
+                AppCore.AppSettings.ahm = b.Value * 1000;
+        }
+
+        public Control FindControlByName(Control o, string name) 
+        {
+            foreach (Control ctl in o.Controls)
+            {
+                if (ctl.Name == name)
+                    return ctl;
+                if (ctl.Controls.Count > 0)
+                {
+                    Control c = FindControlByName(ctl, name);
+                    if (c != null)
+                        return c;
+                }
+            }
+            return null;
+        } 
+        private TreeNode addToTreeView(string path, bool checked_)
+        {
+            TreeNode n = filesTree.Nodes.Add(path);
+            n.Checked = checked_;
+            return n;
+        }
+        private void addSheet(TreeNode parent, string caption, bool checked_)
+        {
+            TreeNode n = parent.Nodes.Add(caption);
+            n.Checked = checked_;
+
+        }
+        private TreeNode treeSearch(string path)
+        {
+            foreach (TreeNode tree in filesTree.Nodes)
+            {
+                if (tree.Parent == null && tree.Text.ToLower() == path.ToLower())
+                    return tree;
+            }
+            return null;
+        }
+        private void addFile(string path)
+        {
+            TreeNode tree = treeSearch(path);
+            if (tree != null)
+                tree.Nodes.Clear();
+            else
+                tree = addToTreeView(path, true);
+            List<string> recentSheets = AppCore.AppInfo.aut(path, false);
+            for (int i = 0; i < recentSheets.Count(); i++)
+                addSheet(tree, recentSheets[i], true);
+        }
+
+        private void browse(object sender, EventArgs e)
+        {
+            DialogResult dr = openFileDlg.ShowDialog();
+            if (dr == DialogResult.OK)
+            {
+                try
+                {
+                    Cursor.Current = Cursors.WaitCursor;
+                    foreach (string path in openFileDlg.FileNames)
+                        addFile(path);
+                }
+                finally
+                {
+                    Cursor.Current = Cursors.Default;
+
+                }
+            }
+        }
+        private void removeFiles(object sender, EventArgs e)
+        {
+            if (this.filesTree.SelectedNode != null)
+            {
+                if (this.filesTree.SelectedNode.Nodes.Count == 0)
+                    this.UnregisterNode(this.filesTree.SelectedNode);
+                else
+                    this.UnregisterNodeTree(this.filesTree.SelectedNode);
+                if (this.filesTree.SelectedNode.Parent == null)
+                {
+                    this.filesTree.SelectedNode.Remove();
+                    return;
+                } 
+                this.filesTree.SelectedNode.Checked = false;
+            }
+        }
+        private void cancel(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+        private void MainFormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.Site == null || !this.Site.DesignMode)
+            {
+                if (converting)
+                {
+                    AppCore.AppInfo.aug = true;
+                    e.Cancel = true;
+                }
+                AppCore.AppSettings.ajg("");
+                saveFormSizeData();
+                start();
+                AppCore.AppSettings.aiq();
+            }
+        }
+        private void next(object sender, EventArgs e)
+        {
+            if (converting)
+            {
+                AppCore.AppInfo.aug = true;
+                return;
+            }
+            if (tabControl.SelectedTab == this.inputPage)
+            {
+                if (this.CollectSources())
+                    this.tabControl.SelectedTab = this.outputPage;
+                return;
+            }
+            if (this.tabControl.SelectedTab == this.outputPage)
+            {
+                if (this.outputBox.Text.Trim().Length == 0) return;
+                this.tabControl.SelectedTab = this.OptionsTab;
+                return;
+            }
+            if (this.tabControl.SelectedTab == this.OptionsTab)
+            {
+                if (conversionDone)
+                {
+                    this.tabControl.SelectedTab = this.inputPage;
+                    this.backgroundPanel.SendToBack();
+                    conversionDone = false;
+                    this.cancelButton.Text = "Cancel";
+                    return;
+                }
+                if (this.CollectSources())
+                {
+                    if (this.outputBox.Text.Trim().Length == 0)
+                    {
+                        this.tabControl.SelectedTab = this.outputPage;
+                        return;
+                    }
+                    this.StartConversion();
+                    return;
+                }
+                this.tabControl.SelectedTab = this.inputPage;
+                return;
+            }
+        }
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.Site == null || !this.Site.DesignMode)
+            {
+                if (this.tabControl.SelectedTab == this.OptionsTab)
+                {
+                    this.nextButton.Text = "Start";
+                    return;
+                }
+                this.nextButton.Text = "Next";
+            }
+        }
+
+        private void encodingsList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.Site == null || !this.Site.DesignMode)
+                AppCore.AppSettings.afq = AppCore.AppSettings.ajf(encodingsList.SelectedIndex);
+        }
+        private void settingsButton_Click(object sender, EventArgs e)
+        {
+            RegistrationForm dlg = new RegistrationForm();
+            dlg.ShowDialog();
+        }
+        private void preview(object sender, EventArgs e)
+        {
+            if (this.filesTree.SelectedNode != null)
+            {
+                string filename = this.filesTree.SelectedNode.Text;
+                if (this.filesTree.SelectedNode.Parent != null)
+                    filename = this.filesTree.SelectedNode.Parent.Text;
+                this.OpenFile(filename);
+            }
+        }
+        private bool CollectSources()
+        {
+            bool flag = false;
+            AppCore.AppInfo.atp.Clear();
+            foreach (TreeNode node in filesTree.Nodes)
+            {
+                if (node.Parent == null)
+                {
+                    List<String> checkedSheets = new List<string>();
+                    if (node.Nodes.Count > 0)
+                    {
+                        foreach (TreeNode n in node.Nodes)
+                        {
+                            if (n.Checked)
+                                checkedSheets.Add(n.Text);
+                        }   
+                    }
+                    if (node.Checked || checkedSheets.Count > 0)
+                    {
+                        AppCore.AppInfo.atp.Add(node.Text, checkedSheets.ToArray());
+                        flag = true;
+                    }
+                }
+            }
+            return flag;
+        }
+        private void browseMenu_Opening(object sender, CancelEventArgs e)
+        {
+        }
+        private void BrowseButton_Click(object sender, EventArgs e)
+        {
+            var btn = (Button)sender;
+            var p = new Point(0, btn.Height);
+            p = btn.PointToScreen(p);
+            this.browseMenu.Show(p);
+        }
+
+        private void addToPath(string p)
+        {
+            if (p != null) outputBox.Items.Insert(0, p);
+            for (int i = 1; i < outputBox.Items.Count; i++)
+            {
+                if ((string)outputBox.Items[i] == p)
+                {
+                    outputBox.Items.RemoveAt(i);
+                    break;
+                }
+            }
+            while (outputBox.Items.Count > 15)
+                outputBox.Items.RemoveAt(15);
+        }
+
+        private void saveTablePath(string p)
+        {
+            if (p.Trim().Length == 0) return;
+            if (AppCore.AppSettings.afs == p) return;
+            addToPath(p);
+            AppCore.AppSettings.afs = outputBox.Text = p.Trim();
+        }
+        private void OutFileClick(object sender, EventArgs e)
+        {
+            if (this.saveFileDlg.ShowDialog() == DialogResult.OK)
+                this.saveTablePath(this.saveFileDlg.FileName);
+        }
+        private void OutFolderClick(object sender, EventArgs e)
+        {
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
+            {
+                dlg.Description = "Select a folder";
+                if (dlg.ShowDialog() == DialogResult.OK)
+                    this.saveTablePath(dlg.SelectedPath);
+            }
+        }
+        private void separate_CheckedChanged(object sender, EventArgs e)
+        {
+            AppCore.AppSettings.afu = this.separate.Checked;
+        }
+        private void fileOverwrite_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afv = ConflictAction.overwriteType;
+        }
+        private void fileUse_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afv = ConflictAction.useType;
+        }
+        private void fileSkip_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afv = ConflictAction.skipType;
+        }
+        private void fileUnique_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afv = ConflictAction.uniqueType;
+        }
+        private void fileAsk_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afv = ConflictAction.askType;
+        }
+        private void tableOverwrite_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afw = ConflictAction.overwriteType;
+        }
+        private void tableUse_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afw = ConflictAction.useType;
+        }
+        private void tableSkip_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afw = ConflictAction.skipType;
+        }
+        private void tableUnique_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afw = ConflictAction.uniqueType;
+        }
+        private void tableAsk_CheckedChanged(object sender, EventArgs e)
+        {
+            if ((sender as RadioButton).Checked)
+                AppCore.AppSettings.afw = ConflictAction.askType;
+        }
+        private void filesTree_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            this.filesTree.SelectedNode = e.Node;
+        }
+        private void outputBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+        }
+        private void outputBox_Leave(object sender, EventArgs e)
+        {
+            this.saveTablePath(this.outputBox.Text.Trim());
+            AppCore.AppSettings.aft.Clear();
+            foreach(var item in outputBox.Items)
+                AppCore.AppSettings.aft.Add(item.ToString());
+        }
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            this.outputFiles_Resize(null, null);
+            if (this.Site == null || !this.Site.DesignMode)
+            {
+                if (AppCore.AppInfo != null)
+                    Text = AppCore.AppInfo.aus();
+                if (AppCore.AppSettings != null && AppCore.AppSettings.aic)
+                    this.IsReadyToConvert();
+            }
+        }
+        private void StartConversion()
+        {
+            if (converting)
+                return;
+            converting = true;
+            this.backgroundPanel.BringToFront();
+            nextButton.Text = "Stop";
+            start();
+            AppCore.AppSettings.aiq();
+
+            if (AppCore.AppSettings.aiv(AppCore.AppSettings.ahx) != null)
+                AppCore.AppInfo.auf = uint.MaxValue;
+
+            BackgroundWorker bw = new BackgroundWorker();                
+            bw.WorkerReportsProgress = true;
+            bw.DoWork += ConvertSources;
+            bw.ProgressChanged += ConversionProgressChanged;
+            bw.RunWorkerCompleted += ConversionCompleted;
+            try
+            {
+                bw.RunWorkerAsync();
+                if (AppCore.AppSettings.aid || AppCore.AppSettings.aic)
+                    AppCore.AppSettings.ajj("conversion-batch");
+            }
+            catch(Exception ex)
+            {
+                AppCore.AppSettings.ajj("conversion-error");
+                MessageBox.Show(ex.ToString());
+            }
+        }
+        private static void ConvertSources(object sender, DoWorkEventArgs args)
+        {
+            BackgroundWorker bw = sender as BackgroundWorker;
+            AppCore.AppInfo.aul();
+            AppCore.AppInfo.avd(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+            foreach (KeyValuePair<string, Array> kvp in AppCore.AppInfo.atp)
+            {
+                if (AppCore.AppInfo.aug)
+                    break;
+                Thread.Sleep(100);
+                AppCore.AppInfo.atq = kvp.Key;
+                AppCore.AppInfo.atr = kvp.Value;
+                AppCore.AppInfo.ats = null;
+                if (AppCore.AppInfo.auu(bw))
+                {
+                    bool f = AppCore.AppInfo.auv(bw);
+                    AppCore.AppInfo.ava();
+                    if (!f) break;
+                }
+            }
+        }
+        private void ConversionProgressChanged(object sender, ProgressChangedEventArgs args)
+        {
+            ProgressArgs n = (ProgressArgs)args.UserState;
+            switch (n.Kind)
+            {
+                case ProgressKind.Message:
+                    AppCore.AppInfo.avm(this.logWindow, n.Path, n.Detail);
+                    break;
+                case ProgressKind.SourceOpened:
+                    AppCore.AppInfo.avi(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.SourceClosed:
+                    AppCore.AppInfo.avj(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.TableStarted:
+                    AppCore.AppInfo.avf(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.TableFinished:
+                    AppCore.AppInfo.avk(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.TableSkipped:
+                    AppCore.AppInfo.avl(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.Info:
+                    AppCore.AppInfo.ave(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.OutputFile:
+                    AppCore.AppInfo.avv(this.outputFiles, n.Path);
+                    break;
+                case ProgressKind.RecordCount:
+                    AppCore.AppInfo.avn(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.ProgressReset:
+                case ProgressKind.SheetProgressReset:
+                    this.progressBar.Maximum = AppCore.AppInfo.atu;
+                    this.progressBar.Value = 0;
+                    break;
+                case ProgressKind.ProgressStep:
+                case ProgressKind.SheetProgressStep:
+                    this.progressBar.Value = args.ProgressPercentage;
+                    break;
+                case ProgressKind.FieldInfo:
+                    AppCore.AppInfo.avp(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.Error:
+                case ProgressKind.SheetError:
+                    AppCore.AppInfo.avs(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.Notice:
+                    AppCore.AppInfo.avh(this.logWindow, n.Path);
+                    break;
+                case ProgressKind.AskFileConflict:
+                    ConflictDialog dlgq1 = new ConflictDialog(n.Path, n.Detail, false);
+                    dlgq1.ShowDialog(this);
+                    AppCore.AppInfo.aua = dlgq1.SelectedAction;
+                    AppCore.AppInfo.atz.Set();
+                    break;
+                case ProgressKind.AskTableConflict:
+                    ConflictDialog dlgq2 = new ConflictDialog(n.Path, n.Detail, true);
+                    dlgq2.ShowDialog(this);
+                    AppCore.AppInfo.aub = dlgq2.SelectedAction;
+                    AppCore.AppInfo.atz.Set();
+                    break;
+            }
+        }
+        private void ConversionCompleted(object sender, RunWorkerCompletedEventArgs args)
+        {
+            if (AppCore.AppInfo.aug)
+                AppCore.AppInfo.avt(this.logWindow);
+            else
+            {
+                AppCore.AppInfo.avu(this.logWindow);
+                this.progressBar.Value = this.progressBar.Maximum;
+            }
+            
+            converting = false;
+            AppCore.AppInfo.aug = false;
+            nextButton.Text = "Restart";
+            cancelButton.Text = "Finish";
+            conversionDone = true;
+            AppCore.AppSettings.ajj("conversion-complete");
+            AppCore.AppInfo.avd(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+            if (AppCore.AppSettings.aid)
+                Application.Exit();
+            if (AppCore.AppSettings.aic)
+                this.Close();
+        }
+        private void filesTree_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            if (e.Node.Parent == null)
+            {
+                foreach (TreeNode node in e.Node.Nodes)
+                    node.Checked = e.Node.Checked;
+            }
+        }
+        private void outputFiles_Resize(object sender, EventArgs e)
+        {
+            this.outputFiles.Columns[0].Width = this.outputFiles.Size.Width - SystemInformation.VerticalScrollBarWidth;
+        }
+        private void outputFiles_DoubleClick(object sender, EventArgs e)
+        {
+            if (this.outputFiles.SelectedItems.Count > 0)
+                this.OpenFile(this.outputFiles.SelectedItems[0].Text);
+        }
+        private void saveFormSizeData()
+        {
+            if (this.WindowState == FormWindowState.Maximized)
+            {
+                AppCore.AppSettings.aht = true;
+                AppCore.AppSettings.ahu = true;
+            }
+            else if (this.WindowState == FormWindowState.Normal)
+            {
+                AppCore.AppSettings.ahr = Location;
+                AppCore.AppSettings.ahs = Size;
+                AppCore.AppSettings.aht = false;
+                AppCore.AppSettings.ahu = true;
+            }
+        }
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            if (this.Site == null || !this.Site.DesignMode)
+            {
+                if (AppCore.AppSettings != null && AppCore.AppSettings.ahu)
+                {
+                    if (AppCore.AppSettings.aht)
+                    {    
+                        Location = AppCore.AppSettings.ahr;
+                        Size = AppCore.AppSettings.ahs;
+                        WindowState = FormWindowState.Maximized;
+                    }
+                    else
+                    {
+                        Location = AppCore.AppSettings.ahr;
+                        Size = AppCore.AppSettings.ahs;
+                        WindowState = FormWindowState.Normal;
+                    }
+                }
+            }
+        }
+        public void OpenPathForPreview(string path)
+        {
+            if (showXlsPreview(path))
+                return;
+            else if (TryOpenFormatOne(path))
+                return;
+            else if (TryOpenFormatTwo(path))
+                return;
+            else if (TryOpenFormatThree(path))
+                return;
+            else
+                ShowBuiltInPreview(path);
+        }
+        public virtual void ShowBuiltInPreview(string filename)
+        {
+            TextPreviewForm previewForm = new TextPreviewForm();
+            previewForm.SetFile(filename);
+            previewForm.Show();
+        }
+        public virtual bool showXlsPreview(string filename)
+        {
+            return false;
+        }
+        public virtual bool TryOpenFormatOne(string filename)
+        {
+            return false;
+        }
+        public virtual bool TryOpenFormatTwo(string filename)
+        {
+            return false;
+        }
+        public virtual bool TryOpenFormatThree(string filename)
+        {
+            return false;
+        }
+        private void helpButton_Click(object sender, EventArgs e)
+        {
+            AppCore.AppInfo.auo();
+        }
+        private void openPreview_Click(object sender, EventArgs e)
+        {
+            OpenPathForPreview(this.filePreviewMenu.Text);
+        }
+        private void defAction_DropDownOpening(object sender, EventArgs e)
+        {
+            this.defOpen.Checked = AppCore.AppSettings.ahv;
+            this.defPreview.Checked = !AppCore.AppSettings.ahv;
+        }
+        private void previewOnDoubleClick_Click(object sender, EventArgs e)
+        {
+            AppCore.AppSettings.ahv = false;
+        }
+        private void openOnDoubleClick_Click(object sender, EventArgs e)
+        {
+            AppCore.AppSettings.ahv = true;
+        }
+        private void filePreviewMenu_Opening(object sender, CancelEventArgs e)
+        {
+            if ((sender as ContextMenuStrip).SourceControl == this.filesTree)
+            {
+                if (this.filesTree.SelectedNode != null)
+                {
+                    string filename;
+                    if (this.filesTree.SelectedNode.Parent != null)
+                        filename = this.filesTree.SelectedNode.Parent.Text;
+                    else
+                        filename = this.filesTree.SelectedNode.Text;
+
+                    columnsItem.Visible = false;
+
+                    selectColumnsSep.Visible = this.filesTree.SelectedNode.Nodes.Count == 0;
+                    this.filePreviewMenu.Text = filename;
+                }
+                else
+                    e.Cancel = true;
+            }
+            else if ((sender as ContextMenuStrip).SourceControl == this.outputFiles)
+            {
+                columnsItem.Visible = false;
+                selectColumnsSep.Visible = false;
+                if (this.outputFiles.SelectedItems.Count > 0)
+                    this.filePreviewMenu.Text = this.outputFiles.SelectedItems[0].Text;
+                else
+                    e.Cancel = true;
+            }
+            else
+                e.Cancel = true;
+        }
+        private void openInExternal_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(this.filePreviewMenu.Text);
+        }
+        private void OpenFile(string filename)
+        {
+            if (AppCore.AppSettings.ahv)
+                System.Diagnostics.Process.Start(filename);
+            else
+                OpenPathForPreview(filename);
+        }
+        private void applyAll_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode node in this.filesTree.Nodes)
+            {
+                node.Checked = true;
+                if (node.Nodes.Count > 0)
+
+                    foreach (TreeNode subnode in node.Nodes)
+                        subnode.Checked = true;
+            }
+        }
+        private void clearAll_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode node in this.filesTree.Nodes)
+            {
+                node.Checked = false;
+                if (node.Nodes.Count > 0)
+                    foreach (TreeNode subnode in node.Nodes)
+                        subnode.Checked = false;
+            }
+        }
+        private void removeSelectedFiles_Click(object sender, EventArgs e)
+        {
+            removeFiles(sender, e);
+        }
+        private void removeRecordsByCheckedState(bool checked_)
+        {
+            bool repeat = false;
+            do
+            {
+                repeat = false;
+                foreach (TreeNode tree in filesTree.Nodes)
+                {
+                    if (tree.Parent == null && tree.Checked == checked_)
+                    {
+                        this.UnregisterNodeTree(tree);
+                        tree.Remove();
+                        repeat = true;
+                        break;
+                    }
+                }
+            } while (repeat);
+        }
+        private void removeCheckedFiles_Click(object sender, EventArgs e)
+        {
+            removeRecordsByCheckedState(true);
+        }
+        private void removeUnchecked_Click(object sender, EventArgs e)
+        {
+            removeRecordsByCheckedState(false);
+        }
+        private void removeAllFiles_Click(object sender, EventArgs e)
+        {
+            filesTree.Nodes.Clear();
+        }
+        private void multiRemove_Click(object sender, EventArgs e)
+        {
+            var btn = (Button)sender;
+            var p = new Point(0, btn.Height);
+            p = btn.PointToScreen(p);
+            this.removeOptions.Show(p);
+        }
+        private void expert(object sender, EventArgs e)
+        {
+            start();
+            CollectSources();
+            ParameterEditorForm advancedSettings = new ParameterEditorForm();
+            advancedSettings.SourceTree = filesTree;
+            advancedSettings.ShowDialog();
+        }
+        private void expertTargetCharset_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            AppCore.AppSettings.afr = AppCore.AppSettings.ajf(targetCharset.SelectedIndex);
+        }
+        private void applyPassword_Click(object sender, EventArgs e)
+        {
+            if (PasswordBox.Text.Length > 0)
+                AppCore.AppSettings.ahw = PasswordBox.Text;
+            else
+                AppCore.AppSettings.ahw = null;
+            RefreshSheetLists();
+        }
+        private void filesTree_KeyDown(object sender, KeyEventArgs e)
+        {
+            switch (e.KeyCode)
+            {
+                case Keys.Add:
+                case Keys.Oemplus:
+                    applyAll_Click(sender, e);
+                    break;
+                case Keys.OemMinus:
+                    clearAll_Click(sender, e);
+                    break;
+                case Keys.Insert:
+                    browse(sender, e);
+                    break;
+                case Keys.Delete:
+                    if (this.filesTree.SelectedNode != null)
+                        if (this.filesTree.SelectedNode.Parent == null)
+                        {
+                            this.UnregisterNodeTree(this.filesTree.SelectedNode);                            
+                            this.filesTree.Nodes.Remove(this.filesTree.SelectedNode);
+                        }
+                    break;
+                default:
+                    break;
+            }
+
+        }
+        private void filesTree_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            char char_ = e.KeyChar;
+            switch (char_)
+            {
+                default:
+                    break;
+                case '-':
+                    clearAll_Click(sender, e);
+                    return;
+            }
+        }
+        private void includeInMulti_Click(object sender, EventArgs e)
+        {
+            this.UnregisterNode(this.filesTree.SelectedNode);
+        }
+        private void UnregisterNode(TreeNode node)
+        {
+            AppCore.AppInfo.awa(this.NodeKey(node));
+        }
+        public void UnregisterNodeTree(TreeNode node)
+        {
+            foreach (TreeNode n in node.Nodes)
+                this.UnregisterNode(n);
+            this.UnregisterNode(node);
+
+        }
+        private string NodeKey(TreeNode n)
+        {
+            if (n == null)
+                return null;
+            if (n.Parent == null)
+                return n.Text;
+            else
+                return n.Parent.Text + "|" + n.Text;
+        }
+        private void selectCertainColumns_Click(object sender, EventArgs e)
+        {
+            ColumnsBuilderForm dlg = new ColumnsBuilderForm();
+            dlg.SetFields(GetSelectedFields());
+            dlg.ShowDialog();
+        }
+        private List<DbfField> GetSelectedFields()
+        {
+            List<DbfField> fields = null;
+            if (this.filesTree.SelectedNode.Parent == null)
+                fields = AppCore.AppInfo.awb(this.filesTree.SelectedNode.Text, null);
+            else
+                fields = AppCore.AppInfo.awb(this.filesTree.SelectedNode.Parent.Text, this.filesTree.SelectedNode.Text);
+            return fields;
+        }
+        private void columnsItem_DropDownOpening(object sender, EventArgs e)
+        {
+            IniFile ini = new IniFile(AppCore.AppSettings.ain, this.NodeKey(this.filesTree.SelectedNode));
+            bool c = ini.HasEntries();
+            selectAllColumns.Checked = !c;
+            selectCertainColumns.Checked = c;
+        }
+    }
+}

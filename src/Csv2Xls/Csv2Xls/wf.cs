@@ -1,0 +1,20 @@
+using System;
+
+namespace Progress
+{
+    public class ProgressArgs
+    {
+        public au.ProgressKind Kind;
+        public int Value;
+        public string Path;
+        public string Detail;
+
+        public ProgressArgs(au.ProgressKind kind, int value, String path, string detail)
+        {
+            Kind = kind;
+            Value = value;
+            Path = path;
+            Detail = detail;
+        }
+    }
+}

@@ -1,0 +1,501 @@
+namespace CsvToXls {
+    using Conversion;
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.IO;
+    using ah;
+    using c;
+    using ai;
+    using g;
+    using ae;
+    using bc;
+    using au;
+    using Progress;
+    using Options;
+
+	public class CsvToXlsWorker:FileConverter
+	{
+		private StreamReader reader;
+		private bk workbook;
+		private cr currentSheet;
+		private bool tempSheetAdded;
+		private int rowIndex;
+		private int maxRows;
+        public override string GetVersion() {
+            return "3.47";
+        }
+		public override string GetProductCode()
+		{
+			return "csv2xls";
+		}
+		public override string GetConverterName()
+		{
+			return "CSV to XLS Converter";
+		}
+		public override List<string> ListSourceTables(string fileName, bool all)
+		{
+			var lstPages = new List<string>();
+			return lstPages;
+		}
+        public override bool OnSourceOpenFailed(BackgroundWorker callback) {
+            try {
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Opening, 0, SourceFile, ""));
+                var encoding = AppCore.AppSettings.ajd(AppCore.AppSettings.afq);
+                this.reader = new StreamReader(this.SourceFile, encoding);
+            } catch (Exception) {
+                return false;
+            }
+            return true;
+        }
+		public override bool CloseSource()
+		{
+			this.reader.Close();
+			this.reader.Dispose();
+			return true;
+		}
+		private bool OpenWorkbook(BackgroundWorker callback){
+			try{
+				if (AppCore.AppSettings.agc==XLSTypes.Xls){
+					this.workbook = new d.bl();
+					this.maxRows = 65535;
+				}else{
+					this.workbook = new e.bm();
+					this.maxRows = 1048572;
+				}
+				this.workbook.gu(az.EncodingHelper.Credit,az.EncodingHelper.ConfigToken);
+				if (System.IO.File.Exists(OutputFile)){
+					callback.ReportProgress(0,new ProgressArgs(ProgressKind.Opening,0,OutputFile,""));
+					try{
+						if (IntPtr.Size == 4)
+							this.workbook.ez(OutputFile, System.IO.Path.GetTempFileName());
+						else
+							this.workbook.ey(OutputFile);
+					}catch(ae.cn){
+						this.workbook = null;
+						return false;
+					}
+				}
+				return true;
+			}catch(Exception){
+				return false;
+			}
+		}
+		private string MakeUniqueSheetName(string sheetName){
+			bool found=true;
+			while(found){
+				found=false;
+				var strFile=Path.GetFileNameWithoutExtension(sheetName);
+				var strNum=Path.GetExtension(sheetName);
+				if (strNum.StartsWith(".")) strNum = strNum.Substring(1);
+				int iNum;
+				int.TryParse(strNum, out iNum);
+				iNum++;
+				strNum=iNum.ToString();
+				sheetName=strFile+"."+strNum;
+				for (int i = 0; i < this.workbook.fs(); i++){
+					var sheet=this.workbook.fo(i);
+					if (sheet.vz()==sheetName){
+						found=true;
+						break;
+					}
+				}
+			}
+			return sheetName;
+		}
+		private int PrepareSheet(int part, BackgroundWorker worker){
+			var strTemp=Path.GetFileNameWithoutExtension(this.SourceFile);
+            if (this.CurrentTable!=null && CurrentTable.Length>0)
+				strTemp=CurrentTable;
+
+			if (part>0)
+				strTemp+=part.ToString();
+			currentSheet=null;
+			tempSheetAdded=false;
+			rowIndex=0;
+			if (this.workbook.fs()>0){
+				for(int i=0;i<this.workbook.fs();i++){
+					var sheet=this.workbook.fo(i);
+					if (sheet.vz()==strTemp){
+						FallbackPolicy = AppCore.AppSettings.afw;
+                        if (FallbackPolicy==ConflictAction.askType){
+							worker.ReportProgress(0,new ProgressArgs(ProgressKind.AskOverwrite,0,SourceFile,strTemp));
+							this.ConflictResolved.WaitOne();
+						}
+                        switch (FallbackPolicy){
+							default:
+							case ConflictAction.overwriteType:
+								if(this.workbook.fs()==1){
+									this.workbook.fk("$$$temp$$$");
+									this.tempSheetAdded=true;
+								}
+								this.workbook.fr(i);
+								break;
+							case ConflictAction.useType:
+								this.currentSheet=sheet;
+								this.rowIndex=this.currentSheet.tk();
+								break;
+							case ConflictAction.skipType:
+								return 0;
+							case ConflictAction.uniqueType:
+								strTemp=MakeUniqueSheetName(strTemp);
+								break;							
+							case ConflictAction.askType:
+								return -1;
+						}
+						break;
+					}
+				}
+			}
+			if (this.currentSheet==null)
+				this.currentSheet=this.workbook.fk(strTemp);
+			if (this.tempSheetAdded){
+				for(int i=0;i<this.workbook.fs();i++){
+					var sheet=this.workbook.fo(i);
+					if (sheet.vz()=="$$$temp$$$"){
+						this.workbook.fr(i);
+						break;
+					}
+				}
+			}
+			return 1;
+		}
+		private bool SaveWorkbook(BackgroundWorker worker){
+			try{
+				this.workbook.ff(this.OutputFile,true);
+            } catch(ae.cn){
+				worker.ReportProgress(0,new ProgressArgs(ProgressKind.Error,0,workbook.hf(),""));
+			}
+			this.currentSheet=null;
+			this.workbook=null;
+			return true;
+		}
+		public override string MapOutputPath(string  fileName)
+		{
+			switch (AppCore.AppSettings.agc)
+            {
+				case XLSTypes.Xls: return Path.ChangeExtension(fileName, "xls");
+				case XLSTypes.Xlsx: return Path.ChangeExtension(fileName, "xlsx");
+			}
+			return fileName;
+		}
+		private List<string> SplitFields(string line){
+			var  lstRows=new List<string>();
+			var arrTmp=line.Split(new string[] {Separator}, StringSplitOptions.None);
+            if (arrTmp.Length < 1)
+				return lstRows;
+			var strTemp="";
+			foreach(var strTmp in arrTmp){
+				if (strTemp.Length > 0){
+					strTemp+=Separator;
+					strTemp+=strTmp;
+				}else
+					strTemp=strTmp;
+				if (strTemp.Length>0 && strTemp.StartsWith("\"")){
+					if(strTemp.Length > 1 && strTemp.EndsWith("\""))
+						strTemp=strTemp.Substring(1,strTemp.Length-2);
+					else
+						continue;
+				}
+				lstRows.Add(strTemp);
+				strTemp="";
+			}
+			if (strTemp.Length>0)
+				lstRows.Add(strTemp);
+			return lstRows;
+		}
+        public override bool ConvertWhole(BackgroundWorker callback) {
+            var f = new FileInfo(this.SourceFile);
+            var n = f.Length;
+            this.Progress = 100;
+            callback.ReportProgress(0, new ProgressArgs(ProgressKind.Started, this.Progress, "", ""));
+            if (!this.OpenWorkbook(callback)) {
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.OpenFailed, 0, OutputFile, ""));
+                return false;
+            }
+            if (AppCore.AppSettings.aho != null)
+                CurrentTable = AppCore.AppSettings.aho;
+            var fmt = this.workbook.ft();
+            fmt.lz(bo.ShortDate);
+            long c = 0;
+            string line;
+            int numCell=0;
+            int part=0;
+            int lastPercent = -1;
+            for (var i=0;i<AppCore.AppSettings.ahn;i++)
+                this.reader.ReadLine();
+            try {
+                while ((line = this.reader.ReadLine()) != null)
+                {
+                    if (this.rowIndex >= this.maxRows || this.currentSheet==null){
+                        if(this.currentSheet!=null){
+                            part++;
+                            this.rowIndex = 0;
+                        }
+                        var z=this.PrepareSheet(part,callback);
+                        if (z==-1){
+                            this.Cancelled = true;
+                            this.SaveWorkbook(callback);
+                            return false;
+                        }
+                        if (z==0){
+                            callback.ReportProgress(0, new ProgressArgs(ProgressKind.Skipped, 0, CurrentTable, ""));
+                            this.SaveWorkbook(callback);
+                            return true;
+                        }
+                    }
+                    if (numCell > MaxRecords)
+                        break;
+                    numCell++;
+                    if (Cancelled)
+                        break;
+                    c += line.Length;
+                    var iP = (int)(100*c/n);
+                    if (lastPercent != iP){
+                        callback.ReportProgress(iP, new ProgressArgs(ProgressKind.Step, iP, "", ""));
+                        lastPercent = iP;
+                    }
+
+                    var colCell = this.SplitFields(line);
+                    int col = 0;
+                    foreach (string field in colCell){
+                        var l = field.Length;
+                        if (!AppCore.AppSettings.ahe && l <= 20) {
+                            if (!AppCore.AppSettings.ahd || this.rowIndex != 0 || part != 0){
+                                if (((l == 10 && AppCore.AppSettings.agk < DateType.YearMonthDay) || ((l == 8 && AppCore.AppSettings.agk == DateType.YearMonthDay))) && (field.Replace(".", "").Replace("-", "").Replace("/", "")).Length == 8 && field.Replace(".", "").Replace("-", "").Replace("/", "").All(char.IsDigit)) {
+                                    var dateValue = ParseDate(field);
+                                    if (dateValue > 0) 
+                                        this.currentSheet.qi(this.rowIndex, col, dateValue, fmt);
+                                    col++;
+                                    continue;
+                                
+                                }
+
+                                var asNumber = false;
+                                var asText = false;
+                                if (AppCore.AppSettings.ahl!=null && AppCore.AppSettings.ahl.Count()>0) {
+                                    foreach (var shField in AppCore.AppSettings.ahl){
+                                        var lcols = shField.Split(new char[]{'='}).ToList();
+                                        if (lcols.Count()==2){
+                                            double dblCol = 0;
+                                            if (this.TryParseNumber(lcols[0],out dblCol)!=false){
+                                                if (dblCol == col+1){
+                                                    if (lcols[1] == "N")
+                                                        asNumber=true;
+                                                    if (lcols[1] == "C")
+                                                        asText=true;
+                                                    if (lcols[1] == "S")
+                                                        asText=true;
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                if (asNumber){
+                                    double dbl = 0;
+                                    if (this.TryParseNumber(field, out dbl))
+                                        this.currentSheet.qh(this.rowIndex, col, dbl);
+                                    col++;
+                                    continue;
+
+                                }
+                                if (asText){
+                                    this.currentSheet.qd(this.rowIndex, col, this.CleanText(field));
+                                    col++;
+                                    continue;
+
+                                }
+
+                                double dblConv = 0;
+                                if (this.TryParseNumber(field, out dblConv))
+                                    this.currentSheet.qh(this.rowIndex, col, dblConv);
+                                else
+                                    this.currentSheet.qd(this.rowIndex, col, this.CleanText(field));
+                                col++;
+                                continue;
+                            }
+                        }
+                        this.currentSheet.qd(this.rowIndex, col, this.CleanText(field));
+                        col++;
+                    }
+                    this.rowIndex++;
+                    this.RecordCount++;
+                }
+                if (AppCore.AppSettings.ahk!=null && this.currentSheet!=null){
+                    for (int i=0;i<Math.Min(AppCore.AppSettings.ahk.Count(),this.currentSheet.tm());i++){
+                        var dblV=0.0;
+                        double.TryParse(AppCore.AppSettings.ahk[i],out dblV);
+                        if (dblV > 0)
+                            this.currentSheet.ri(i,dblV);
+                    }
+                }
+            } catch (ae.cn) {
+                this.Cancelled = true;
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Error, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
+            }
+            this.SaveWorkbook(callback);
+            if (!this.Cancelled)
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Finished, 0, OutputFile, ""));
+			return true;
+		}
+        private double ParseDate(string strDate){
+            double D=0;
+            string D_I;
+            string D_II;
+            string D_III;
+            switch (AppCore.AppSettings.agk){
+                case DateType.YearMonthDayDash:
+                case DateType.YearMonthDayDot:
+                case DateType.YearMonthDaySlash:
+                    D_I=strDate.Substring(8,2);
+                    D_II=strDate.Substring(5,2);
+                    D_III=strDate.Substring(0,4);
+                    break;
+                case DateType.DayMonthYearDash:
+                case DateType.DayMonthYearDot:
+                case DateType.DayMonthYearSlash:
+                    D_I=strDate.Substring(0,2);
+                    D_II=strDate.Substring(3,2);
+                    D_III=strDate.Substring(6,4);
+                    break;
+                case DateType.MonthDayYearDash:
+                case DateType.MonthDayYearDot:
+                case DateType.MonthDayYearSlash:
+                    D_II=strDate.Substring(0,2);
+                    D_I=strDate.Substring(3,2);
+                    D_III=strDate.Substring(6,4);
+                    break;
+                default:
+                    D_I=strDate.Substring(6,2);
+                    D_II=strDate.Substring(4,2);
+                    D_III=strDate.Substring(0,4);
+                    break;
+            }
+			int D_iDay;
+			int.TryParse(D_I, out D_iDay);
+			int D_iMonth;
+			int.TryParse(D_II, out D_iMonth);
+			int D_iYear;
+			int.TryParse(D_III, out D_iYear);
+            D = this.workbook.gf(D_iYear, D_iMonth, D_iDay, 0, 0, 0, 0);
+            return D;
+        }
+        private string CleanText(string field){
+            field = AppCore.AppSettings.aji(field);
+            field = AppCore.AppSettings.ajh(field);
+            return field;
+        }
+	}
+}
+namespace Launcher {
+	using System;
+	using System.Collections.Generic;
+	using System.Linq;
+	using System.Windows.Forms;
+	using System.IO;
+    using c;
+    using bc;
+    using bd;
+
+    static class Program
+	{
+		[STAThread]
+		static int Main(string[] args)
+		{
+            AppCore.AppSettings.aip();
+            AppCore.AppSettings.air();
+            AppCore.AppSettings.aiu(args);
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+            var mainForm = new dn();
+            if (AppCore.AppSettings.aid) {
+				if (mainForm.aqa()==true){
+				    Application.Run();
+				    return 0;
+				}
+				else{
+                    AppCore.AppSettings.aid=false;
+					AppCore.AppSettings.aic=false;
+                }
+            }
+			Application.Run(mainForm);
+			return 0;
+		}
+	}
+}
+namespace Converters {
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using bd;
+    public class csv2xlsAPI : commonAPI{
+        public csv2xlsAPI(){
+        }
+    }
+}
+namespace Converters.Properties {
+    using System;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class Resources {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        internal Resources() {
+        }
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceStore {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Converters.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            set {
+                resourceCulture = value;
+            }
+        }
+        internal static System.Drawing.Bitmap csv2xls {
+            get {
+                object obj = ResourceStore.GetObject("csv2xls", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Icon Csv2xlsIcon() {
+            object obj = ResourceStore.GetObject("csv2xlsico", resourceCulture);
+            return ((System.Drawing.Icon)(obj));
+        }
+        internal static System.Drawing.Bitmap spinner {
+            get {
+                object obj = ResourceStore.GetObject("spinner", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+    }
+}
+namespace Converters.Properties {
+    using System;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+    internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+    }
+}
+namespace Options {
+	public enum ConflictAction {
+        overwriteType=0,
+        useType=1,
+        skipType=2,
+        uniqueType=3,
+        askType=4,
+	};
+}
