@@ -5,16 +5,36 @@ namespace CsvToXls {
     using System.ComponentModel;
     using System.Linq;
     using System.IO;
-    using ah;
     using c;
-    using ai;
-    using g;
     using ae;
     using bc;
     using au;
     using Progress;
     using Options;
 
+	public class CsvToXlsSettings:Converter.Config.ConversionSettings
+	{
+		public CsvToXlsSettings()
+		{
+			this.SupportedExtensions = new List<string> { "csv", "txt" };
+			this.PendingText = "xls";
+			this.SpareText = "CSV files (*.csv)|*.csv|Text files (*.txt)|*.txt|";
+			this.ReservedText = "XLS files (*.xls)|*.xls|XLSX files (*.xlsx)|*.xlsx|";
+		}
+		public override string ValidateKey(string key)
+		{
+			return this.CheckLicense(key, AppCore.AppInfo.GetProductCode(), 3, 1, 2, 0);
+		}
+		public override System.Windows.Forms.ListViewItem EmptySheetItem()
+		{
+			if (this.SingleSheet == null || this.SingleSheet.Length == 0) return this.EmptyItem();
+			return new System.Windows.Forms.ListViewItem("-sheet=" + this.SingleSheet) { Checked = true };
+		}
+		public override System.Windows.Forms.ListViewItem EmptyTableItem()
+		{
+			return new System.Windows.Forms.ListViewItem("-type=" + this.ExcelExtension()) { Checked = true };
+		}
+	}
 	public class CsvToXlsWorker:FileConverter
 	{
 		private StreamReader reader;
@@ -42,7 +62,7 @@ namespace CsvToXls {
         public override bool OnSourceOpenFailed(BackgroundWorker callback) {
             try {
                 callback.ReportProgress(0, new ProgressArgs(ProgressKind.Opening, 0, SourceFile, ""));
-                var encoding = AppCore.AppSettings.ajd(AppCore.AppSettings.afq);
+                var encoding = AppCore.AppSettings.GetEncodingByCodePage(AppCore.AppSettings.SourceCharset);
                 this.reader = new StreamReader(this.SourceFile, encoding);
             } catch (Exception) {
                 return false;
@@ -57,7 +77,7 @@ namespace CsvToXls {
 		}
 		private bool OpenWorkbook(BackgroundWorker callback){
 			try{
-				if (AppCore.AppSettings.agc==XLSTypes.Xls){
+				if (AppCore.AppSettings.TypeOfFile==XLSTypes.Xls){
 					this.workbook = new d.bl();
 					this.maxRows = 65535;
 				}else{
@@ -118,7 +138,7 @@ namespace CsvToXls {
 				for(int i=0;i<this.workbook.fs();i++){
 					var sheet=this.workbook.fo(i);
 					if (sheet.vz()==strTemp){
-						FallbackPolicy = AppCore.AppSettings.afw;
+						FallbackPolicy = AppCore.AppSettings.OverwriteTable;
                         if (FallbackPolicy==ConflictAction.askType){
 							worker.ReportProgress(0,new ProgressArgs(ProgressKind.AskOverwrite,0,SourceFile,strTemp));
 							this.ConflictResolved.WaitOne();
@@ -173,7 +193,7 @@ namespace CsvToXls {
 		}
 		public override string MapOutputPath(string  fileName)
 		{
-			switch (AppCore.AppSettings.agc)
+			switch (AppCore.AppSettings.TypeOfFile)
             {
 				case XLSTypes.Xls: return Path.ChangeExtension(fileName, "xls");
 				case XLSTypes.Xlsx: return Path.ChangeExtension(fileName, "xlsx");
@@ -214,8 +234,8 @@ namespace CsvToXls {
                 callback.ReportProgress(0, new ProgressArgs(ProgressKind.OpenFailed, 0, OutputFile, ""));
                 return false;
             }
-            if (AppCore.AppSettings.aho != null)
-                CurrentTable = AppCore.AppSettings.aho;
+            if (AppCore.AppSettings.SingleSheet != null)
+                CurrentTable = AppCore.AppSettings.SingleSheet;
             var fmt = this.workbook.ft();
             fmt.lz(bo.ShortDate);
             long c = 0;
@@ -223,7 +243,7 @@ namespace CsvToXls {
             int numCell=0;
             int part=0;
             int lastPercent = -1;
-            for (var i=0;i<AppCore.AppSettings.ahn;i++)
+            for (var i=0;i<AppCore.AppSettings.StartRow;i++)
                 this.reader.ReadLine();
             try {
                 while ((line = this.reader.ReadLine()) != null)
@@ -261,9 +281,9 @@ namespace CsvToXls {
                     int col = 0;
                     foreach (string field in colCell){
                         var l = field.Length;
-                        if (!AppCore.AppSettings.ahe && l <= 20) {
-                            if (!AppCore.AppSettings.ahd || this.rowIndex != 0 || part != 0){
-                                if (((l == 10 && AppCore.AppSettings.agk < DateType.YearMonthDay) || ((l == 8 && AppCore.AppSettings.agk == DateType.YearMonthDay))) && (field.Replace(".", "").Replace("-", "").Replace("/", "")).Length == 8 && field.Replace(".", "").Replace("-", "").Replace("/", "").All(char.IsDigit)) {
+                        if (!AppCore.AppSettings.AllCharacter && l <= 20) {
+                            if (!AppCore.AppSettings.FirstLine || this.rowIndex != 0 || part != 0){
+                                if (((l == 10 && AppCore.AppSettings.DateFormat < DateType.YearMonthDay) || ((l == 8 && AppCore.AppSettings.DateFormat == DateType.YearMonthDay))) && (field.Replace(".", "").Replace("-", "").Replace("/", "")).Length == 8 && field.Replace(".", "").Replace("-", "").Replace("/", "").All(char.IsDigit)) {
                                     var dateValue = ParseDate(field);
                                     if (dateValue > 0) 
                                         this.currentSheet.qi(this.rowIndex, col, dateValue, fmt);
@@ -274,8 +294,8 @@ namespace CsvToXls {
 
                                 var asNumber = false;
                                 var asText = false;
-                                if (AppCore.AppSettings.ahl!=null && AppCore.AppSettings.ahl.Count()>0) {
-                                    foreach (var shField in AppCore.AppSettings.ahl){
+                                if (AppCore.AppSettings.ColumnTypes!=null && AppCore.AppSettings.ColumnTypes.Count()>0) {
+                                    foreach (var shField in AppCore.AppSettings.ColumnTypes){
                                         var lcols = shField.Split(new char[]{'='}).ToList();
                                         if (lcols.Count()==2){
                                             double dblCol = 0;
@@ -323,10 +343,10 @@ namespace CsvToXls {
                     this.rowIndex++;
                     this.RecordCount++;
                 }
-                if (AppCore.AppSettings.ahk!=null && this.currentSheet!=null){
-                    for (int i=0;i<Math.Min(AppCore.AppSettings.ahk.Count(),this.currentSheet.tm());i++){
+                if (AppCore.AppSettings.ColumnWidths!=null && this.currentSheet!=null){
+                    for (int i=0;i<Math.Min(AppCore.AppSettings.ColumnWidths.Count(),this.currentSheet.tm());i++){
                         var dblV=0.0;
-                        double.TryParse(AppCore.AppSettings.ahk[i],out dblV);
+                        double.TryParse(AppCore.AppSettings.ColumnWidths[i],out dblV);
                         if (dblV > 0)
                             this.currentSheet.ri(i,dblV);
                     }
@@ -345,7 +365,7 @@ namespace CsvToXls {
             string D_I;
             string D_II;
             string D_III;
-            switch (AppCore.AppSettings.agk){
+            switch (AppCore.AppSettings.DateFormat){
                 case DateType.YearMonthDayDash:
                 case DateType.YearMonthDayDot:
                 case DateType.YearMonthDaySlash:
@@ -383,8 +403,8 @@ namespace CsvToXls {
             return D;
         }
         private string CleanText(string field){
-            field = AppCore.AppSettings.aji(field);
-            field = AppCore.AppSettings.ajh(field);
+            field = AppCore.AppSettings.TrimSpaces(field);
+            field = AppCore.AppSettings.ApplyCrlfRule(field);
             return field;
         }
 	}
@@ -397,27 +417,26 @@ namespace Launcher {
 	using System.IO;
     using c;
     using bc;
-    using bd;
 
     static class Program
 	{
 		[STAThread]
 		static int Main(string[] args)
 		{
-            AppCore.AppSettings.aip();
-            AppCore.AppSettings.air();
-            AppCore.AppSettings.aiu(args);
+            AppCore.AppSettings.LoadSettings();
+            AppCore.AppSettings.LoadKey();
+            AppCore.AppSettings.ParseArguments(args);
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-            var mainForm = new dn();
-            if (AppCore.AppSettings.aid) {
-				if (mainForm.aqa()==true){
+            var mainForm = new CsvToXls.CsvToXlsForm();
+            if (AppCore.AppSettings.Silent) {
+				if (mainForm.IsReadyToConvert()==true){
 				    Application.Run();
 				    return 0;
 				}
 				else{
-                    AppCore.AppSettings.aid=false;
-					AppCore.AppSettings.aic=false;
+                    AppCore.AppSettings.Silent=false;
+					AppCore.AppSettings.Batch=false;
                 }
             }
 			Application.Run(mainForm);
@@ -429,7 +448,6 @@ namespace Converters {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using bd;
     public class csv2xlsAPI : commonAPI{
         public csv2xlsAPI(){
         }
@@ -498,4 +516,20 @@ namespace Options {
         uniqueType=3,
         askType=4,
 	};
+	public static class XLSTypes {
+        public const int Xls = 0;
+        public const int Xlsx = 1;
+	}
+	public static class DateType {
+        public const int DayMonthYearDot = 0;
+        public const int MonthDayYearDot = 1;
+        public const int YearMonthDayDot = 2;
+        public const int DayMonthYearDash = 3;
+        public const int MonthDayYearDash = 4;
+        public const int YearMonthDayDash = 5;
+        public const int DayMonthYearSlash = 6;
+        public const int MonthDayYearSlash = 7;
+        public const int YearMonthDaySlash = 8;
+        public const int YearMonthDay = 9;
+	}
 }

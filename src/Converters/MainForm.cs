@@ -10,7 +10,6 @@ using App.Forms;
 using App.Forms.Editor;
 using App.Registration;
 using au;
-using ay;
 using bc;
 using Converters.Properties;
 using Dbf;
@@ -37,12 +36,12 @@ namespace Transfer.Forms
             ShowSettingsInControls();
 
             RefreshSheetLists();
-            AppCore.AppSettings.ajj("open");
+            AppCore.AppSettings.SendUsagePing("open");
             PasswordBox.Hide();
             applyPassword.Hide();
             ToolTip toolTip1 = new ToolTip();
             toolTip1.SetToolTip(this.PasswordBox, "Optional password");
-            PasswordBox.Text = AppCore.AppSettings.ahw;
+            PasswordBox.Text = AppCore.AppSettings.Password;
         }
         private void MainForm_DragEnter(object sender, DragEventArgs e)
         {
@@ -62,35 +61,35 @@ namespace Transfer.Forms
 
         public void ShowSettingsInControls()
         {
-            AppCore.AppSettings.ajg("");
+            AppCore.AppSettings.GetAppDataPath("");
 
-            object ico = Resources.ResourceStore.GetObject(AppCore.AppInfo.aur() + "ico");
+            object ico = Resources.ResourceStore.GetObject(AppCore.AppInfo.GetProductCode() + "ico");
             if (ico is Icon)
                 this.Icon = ico as Icon;
 
             this.tabControl.SelectedIndexChanged += new EventHandler(this.tabControl_SelectedIndexChanged);
             LoadTree();
-            AppCore.AppSettings.aiz(this.encodingsList);
-            this.encodingsList.SelectedIndex = AppCore.AppSettings.aje(AppCore.AppSettings.afq);
-            AppCore.AppSettings.aiz(this.targetCharset);
-            this.targetCharset.SelectedIndex = AppCore.AppSettings.aje(AppCore.AppSettings.afr);
-            this.openFileDlg.Filter = AppCore.AppSettings.aii + "All files (*.*)|*.*";
+            AppCore.AppSettings.FillEncodingList(this.encodingsList);
+            this.encodingsList.SelectedIndex = AppCore.AppSettings.GetEncodingIndexByCodePage(AppCore.AppSettings.SourceCharset);
+            AppCore.AppSettings.FillEncodingList(this.targetCharset);
+            this.targetCharset.SelectedIndex = AppCore.AppSettings.GetEncodingIndexByCodePage(AppCore.AppSettings.TargetCharset);
+            this.openFileDlg.Filter = AppCore.AppSettings.SpareText + "All files (*.*)|*.*";
                 
-            if (AppCore.AppSettings.ahy.Count > 0)
+            if (AppCore.AppSettings.InputFiles.Count > 0)
             {
-                if (AppCore.AppSettings.aid || AppCore.AppSettings.aic) 
+                if (AppCore.AppSettings.Silent || AppCore.AppSettings.Batch) 
                     this.filesTree.Nodes.Clear();
-                foreach (string path in AppCore.AppSettings.ahy)
+                foreach (string path in AppCore.AppSettings.InputFiles)
                 {
                     addFile(path);
                 }
             }
-            foreach (string str in AppCore.AppSettings.aft)
+            foreach (string str in AppCore.AppSettings.OutputFiles)
                 this.outputBox.Items.Add(str);
-            addToPath(AppCore.AppSettings.afs);            
-            this.outputBox.Text = AppCore.AppSettings.afs;
-            this.separate.Checked = AppCore.AppSettings.afu;                
-            switch (AppCore.AppSettings.afv)
+            addToPath(AppCore.AppSettings.OutputFile);            
+            this.outputBox.Text = AppCore.AppSettings.OutputFile;
+            this.separate.Checked = AppCore.AppSettings.SeparateFiles;                
+            switch (AppCore.AppSettings.OverwriteFile)
             {
                 case ConflictAction.overwriteType:
                 default:
@@ -109,7 +108,7 @@ namespace Transfer.Forms
                     this.overF5.Checked = true;
                     break;
             }
-            switch (AppCore.AppSettings.afw)
+            switch (AppCore.AppSettings.OverwriteTable)
             {
                 case ConflictAction.overwriteType:
                 default:
@@ -131,18 +130,18 @@ namespace Transfer.Forms
             this.filesTree.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.filesTree_NodeMouseClick);
             ToolTip toolTip1 = new ToolTip();
             toolTip1.SetToolTip(this.updateSpinner, "The app is checking that tables in source files were not changed since last use.\nIt could take some time for large files.\nDo not worry, you can still use the program.");
-            this.saveFileDlg.DefaultExt = AppCore.AppSettings.aih;
-            this.saveFileDlg.Filter = AppCore.AppSettings.aij + "All files (*.*)|*.*";
+            this.saveFileDlg.DefaultExt = AppCore.AppSettings.PendingText;
+            this.saveFileDlg.Filter = AppCore.AppSettings.ReservedText + "All files (*.*)|*.*";
         }
         private void LoadTree()
         {
             try
             {
-                if (File.Exists(AppCore.AppSettings.aim))
+                if (File.Exists(AppCore.AppSettings.FilesPath))
                 {
                     List<TreeNode> nodes = new List<TreeNode>();
                     TreeNode file = null;
-                    foreach (string line in File.ReadAllLines(AppCore.AppSettings.aim))
+                    foreach (string line in File.ReadAllLines(AppCore.AppSettings.FilesPath))
                     {
                         string[] parts = line.Split(new[] { '\t' }, 3);
                         if (parts.Length != 3)
@@ -172,7 +171,7 @@ namespace Transfer.Forms
 
         private void SaveTree()
         {
-            if (!AppCore.AppSettings.aid && !AppCore.AppSettings.aic)
+            if (!AppCore.AppSettings.Silent && !AppCore.AppSettings.Batch)
             {
                 try
                 {
@@ -183,7 +182,7 @@ namespace Transfer.Forms
                         foreach (TreeNode sheet in file.Nodes)
                             lines.Add("S\t" + (sheet.Checked ? "1" : "0") + "\t" + sheet.Text);
                     }
-                    File.WriteAllLines(AppCore.AppSettings.aim, lines);
+                    File.WriteAllLines(AppCore.AppSettings.FilesPath, lines);
                 }
                 catch (Exception)
                 {
@@ -197,158 +196,158 @@ namespace Transfer.Forms
 
             cb = (CheckBox)FindControlByName(this.OptionsTab, "firstLine");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.ahd;
+                cb.Checked = AppCore.AppSettings.FirstLine;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "allCharacter");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.ahe;
+                cb.Checked = AppCore.AppSettings.AllCharacter;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "memoCharacter");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.ahg;
+                cb.Checked = AppCore.AppSettings.MemoCharacter;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "skipZeroes");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.ahj;
+                cb.Checked = AppCore.AppSettings.SkipZeroes;
 
             NumericUpDown n;
 
             n = (NumericUpDown)FindControlByName(this.OptionsTab, "maxCharLen");
             if (n != null) 
-                n.Value = AppCore.AppSettings.ahh;
+                n.Value = AppCore.AppSettings.Precision;
             n = (NumericUpDown)FindControlByName(this.OptionsTab, "spacing");
             if (n != null) 
-                n.Value = AppCore.AppSettings.ahi;
+                n.Value = AppCore.AppSettings.Spacing;
             n = (NumericUpDown)FindControlByName(this.OptionsTab, "startRow");
             if (n != null) 
-                n.Value = AppCore.AppSettings.ahn;
+                n.Value = AppCore.AppSettings.StartRow;
             
             ComboBox delim;
 
             delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterFields");
             if (delim != null) 
-                delim.Text = AppCore.AppSettings.agb;
+                delim.Text = AppCore.AppSettings.DelimiterFields;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterRecords");
             if (delim != null) 
-                delim.SelectedIndex = Math.Max(0, delim.Items.IndexOf(AppCore.AppSettings.aga));
+                delim.SelectedIndex = Math.Max(0, delim.Items.IndexOf(AppCore.AppSettings.DelimiterRecords));
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "dateFormat");
             if (delim != null) 
-                delim.SelectedIndex = AppCore.AppSettings.agk;
+                delim.SelectedIndex = AppCore.AppSettings.DateFormat;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "dateAsNull");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agl;
+                cb.Checked = AppCore.AppSettings.DateAsNull;
             
-            skipDel.Checked = AppCore.AppSettings.agr;
+            skipDel.Checked = AppCore.AppSettings.SkipDeleted;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "typeOfFile");
             if (delim != null) 
-                delim.SelectedIndex = AppCore.AppSettings.agc;
+                delim.SelectedIndex = AppCore.AppSettings.TypeOfFile;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "removeSpaces");
             if (delim != null) 
-                delim.SelectedIndex = AppCore.AppSettings.agi;
+                delim.SelectedIndex = AppCore.AppSettings.RemoveSpacesMode;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "removeCRLF");
             if (delim != null) 
-                delim.SelectedIndex = AppCore.AppSettings.agh;
+                delim.SelectedIndex = AppCore.AppSettings.RemoveCrlfMode;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "logical");
             if (delim != null) 
-                delim.SelectedIndex = AppCore.AppSettings.agm;
+                delim.SelectedIndex = AppCore.AppSettings.LogicalMode;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "textInQuotes");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agd;
+                cb.Checked = AppCore.AppSettings.TextInQuotes;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "allInQuotes");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.age;
+                cb.Checked = AppCore.AppSettings.AllInQuotes;
             TextBox escapeQuote;
             
             escapeQuote = (TextBox)FindControlByName(this.OptionsTab, "escapeQuote");
             if (escapeQuote != null) 
-                escapeQuote.Text = AppCore.AppSettings.agg;
+                escapeQuote.Text = AppCore.AppSettings.EscapeQuote;
             TextBox escapeChar;
             
             escapeChar = (TextBox)FindControlByName(this.OptionsTab, "escapeChar");
             if (escapeChar != null) 
-                escapeChar.Text = AppCore.AppSettings.agf;
+                escapeChar.Text = AppCore.AppSettings.EscapeChar;
             TextBox customCRLF;
             
             customCRLF = (TextBox)FindControlByName(this.OptionsTab, "customCRLF");
             if (customCRLF != null) 
-                customCRLF.Text = AppCore.AppSettings.agj;
+                customCRLF.Text = AppCore.AppSettings.CustomCrlf;
             TextBox driverName;
             
             driverName = (TextBox)FindControlByName(this.OptionsTab, "driverName");
             if (driverName != null) 
-                driverName.Text = AppCore.AppSettings.agq;
+                driverName.Text = AppCore.AppSettings.DriverName;
             TextBox singleSheet;
             
             singleSheet = (TextBox)FindControlByName(this.OptionsTab, "singleSheet");
             if (singleSheet != null) 
-                singleSheet.Text = AppCore.AppSettings.aho;
+                singleSheet.Text = AppCore.AppSettings.SingleSheet;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "upperNames");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.ahf;
+                cb.Checked = AppCore.AppSettings.UpperNames;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "fileHeader");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.afx;
+                cb.Checked = AppCore.AppSettings.FileHeader;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "fileBody");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.afy;
+                cb.Checked = AppCore.AppSettings.FileBody;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "dropTable");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.aha;
+                cb.Checked = AppCore.AppSettings.DropTable;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "deleteTable");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.ahc;
+                cb.Checked = AppCore.AppSettings.DeleteTable;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "brackets");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agw;
+                cb.Checked = AppCore.AppSettings.Brackets;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "backticks");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agx;
+                cb.Checked = AppCore.AppSettings.Backticks;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "fieldNames");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agy;
+                cb.Checked = AppCore.AppSettings.FieldNames;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "typesInFile");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.afz;
+                cb.Checked = AppCore.AppSettings.TypesInFile;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "numberOfRecord");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agt;
+                cb.Checked = AppCore.AppSettings.RecordNumbers;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "deletionMark"); 
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agu;
+                cb.Checked = AppCore.AppSettings.DeletionMark;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "cData");
             if (cb != null) 
-                cb.Checked = AppCore.AppSettings.agv;
+                cb.Checked = AppCore.AppSettings.CData;
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "blockSize");
             if (delim != null)
             {
                 delim.Items.Clear();
-                for (int i = 0; i < AppCore.AppSettings.aif.Count(); i++)
-                    delim.Items.Add(AppCore.AppSettings.aif[i].ToString());
+                for (int i = 0; i < AppCore.AppSettings.BlockSizes.Count(); i++)
+                    delim.Items.Add(AppCore.AppSettings.BlockSizes[i].ToString());
 
-                delim.SelectedIndex = AppCore.AppSettings.aix(AppCore.AppSettings.agp);
+                delim.SelectedIndex = AppCore.AppSettings.GetBlockSizeIndex(AppCore.AppSettings.BlockSize);
             }
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "precision");
             if (delim != null)
-                delim.SelectedIndex = AppCore.AppSettings.ahh;
+                delim.SelectedIndex = AppCore.AppSettings.Precision;
 
             delim = (ComboBox)FindControlByName(this.OptionsTab, "quotesType");
             if (delim != null)
-                delim.SelectedIndex = AppCore.AppSettings.ahb;
+                delim.SelectedIndex = AppCore.AppSettings.QuotesType;
 
             TrackBar b;
             
             b = (TrackBar)FindControlByName(this.OptionsTab, "addGo");
             if (b != null)
             {
-                b.Maximum = Math.Max(b.Maximum, AppCore.AppSettings.agz / 10);
-                b.Value = AppCore.AppSettings.agz / 10;
+                b.Maximum = Math.Max(b.Maximum, AppCore.AppSettings.AddGo / 10);
+                b.Value = AppCore.AppSettings.AddGo / 10;
             }
             
             b = (TrackBar)FindControlByName(this.OptionsTab, "maxFileSize");
             if (b != null)
             {
-                b.Maximum = Math.Max(b.Maximum, AppCore.AppSettings.ahm / 1000);
-                b.Value = AppCore.AppSettings.ahm / 1000;
+                b.Maximum = Math.Max(b.Maximum, AppCore.AppSettings.MaxFileSize / 1000);
+                b.Value = AppCore.AppSettings.MaxFileSize / 1000;
             }
         }
         public void HideEncodingsCombo()
@@ -381,7 +380,7 @@ namespace Transfer.Forms
                         if (converting) break;
                         if (node.Parent == null)
                         {
-                            List<String> recentSheets = AppCore.AppInfo.aut(node.Text, false);
+                            List<String> recentSheets = AppCore.AppInfo.ListSourceTables(node.Text, false);
 
                             if (recentSheets.Count > 0 || node.Nodes.Count > 0)
                             {
@@ -459,146 +458,146 @@ namespace Transfer.Forms
 
             cb = (CheckBox)FindControlByName(this.OptionsTab, "firstLine");
             if (cb != null) 
-                AppCore.AppSettings.ahd = cb.Checked;
+                AppCore.AppSettings.FirstLine = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "allCharacter");
             if (cb != null) 
-                AppCore.AppSettings.ahe = cb.Checked;
+                AppCore.AppSettings.AllCharacter = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "memoCharacter");
             if (cb != null) 
-                AppCore.AppSettings.ahg = cb.Checked;
+                AppCore.AppSettings.MemoCharacter = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "skipZeroes");
             if (cb != null) 
-                AppCore.AppSettings.ahj = cb.Checked;
+                AppCore.AppSettings.SkipZeroes = cb.Checked;
 
             NumericUpDown n;
 
             n = (NumericUpDown)FindControlByName(this.OptionsTab, "maxCharLen");
             if (n != null)
-                AppCore.AppSettings.ahh = (int)n.Value;
+                AppCore.AppSettings.Precision = (int)n.Value;
             n = (NumericUpDown)FindControlByName(this.OptionsTab, "spacing");
             if (n != null)
-                AppCore.AppSettings.ahi = (int)n.Value;
+                AppCore.AppSettings.Spacing = (int)n.Value;
             n = (NumericUpDown)FindControlByName(this.OptionsTab, "startRow");
             if (n != null)
-                AppCore.AppSettings.ahn = (int)n.Value;
+                AppCore.AppSettings.StartRow = (int)n.Value;
 
             ComboBox delim;
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterFields");
             if (delim != null)
-                AppCore.AppSettings.agb = delim.Text;
+                AppCore.AppSettings.DelimiterFields = delim.Text;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "delimiterRecords");
             if (delim != null)
-                AppCore.AppSettings.aga = delim.SelectedItem.ToString();
+                AppCore.AppSettings.DelimiterRecords = delim.SelectedItem.ToString();
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "dateFormat");
             if (delim != null)
-                AppCore.AppSettings.agk = delim.SelectedIndex;
+                AppCore.AppSettings.DateFormat = delim.SelectedIndex;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "dateAsNull");
             if (cb != null)
-                AppCore.AppSettings.agl = cb.Checked;
+                AppCore.AppSettings.DateAsNull = cb.Checked;
 
-            AppCore.AppSettings.agr = skipDel.Checked;
+            AppCore.AppSettings.SkipDeleted = skipDel.Checked;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "typeOfFile");
             if (delim != null)
-                AppCore.AppSettings.agc = delim.SelectedIndex;
+                AppCore.AppSettings.TypeOfFile = delim.SelectedIndex;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "removeSpaces");
             if (delim != null)
-                AppCore.AppSettings.agi = delim.SelectedIndex;
+                AppCore.AppSettings.RemoveSpacesMode = delim.SelectedIndex;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "removeCRLF");
             if (delim != null)
-                AppCore.AppSettings.agh = delim.SelectedIndex;
+                AppCore.AppSettings.RemoveCrlfMode = delim.SelectedIndex;
             delim = (ComboBox)FindControlByName(this.OptionsTab, "logical");
             if (delim != null)
-                AppCore.AppSettings.agm = delim.SelectedIndex;
+                AppCore.AppSettings.LogicalMode = delim.SelectedIndex;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "textInQuotes");
             if (cb != null)
-                AppCore.AppSettings.agd = cb.Checked;
+                AppCore.AppSettings.TextInQuotes = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "allInQuotes");
             if (cb != null)
-                AppCore.AppSettings.age = cb.Checked;
+                AppCore.AppSettings.AllInQuotes = cb.Checked;
             TextBox escapeQuote;
             
             escapeQuote = (TextBox)FindControlByName(this.OptionsTab, "escapeQuote");
             if (escapeQuote != null)
-                AppCore.AppSettings.agg = escapeQuote.Text;
+                AppCore.AppSettings.EscapeQuote = escapeQuote.Text;
             TextBox escapeChar;
             
             escapeChar = (TextBox)FindControlByName(this.OptionsTab, "escapeChar");
             if (escapeChar != null)
-                AppCore.AppSettings.agf = escapeChar.Text;
+                AppCore.AppSettings.EscapeChar = escapeChar.Text;
             TextBox customCRLF;
             
             customCRLF = (TextBox)FindControlByName(this.OptionsTab, "customCRLF");
             if (customCRLF != null)
-                AppCore.AppSettings.agj = customCRLF.Text;
+                AppCore.AppSettings.CustomCrlf = customCRLF.Text;
             TextBox driverName;
             
             driverName = (TextBox)FindControlByName(this.OptionsTab, "driverName");
             if (driverName != null)
-                AppCore.AppSettings.agq = driverName.Text;
+                AppCore.AppSettings.DriverName = driverName.Text;
             TextBox singleSheet;
             
             singleSheet = (TextBox)FindControlByName(this.OptionsTab, "singleSheet");
             if (singleSheet != null)
-                AppCore.AppSettings.aho = singleSheet.Text;
+                AppCore.AppSettings.SingleSheet = singleSheet.Text;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "upperNames");
             if (cb != null)
-                AppCore.AppSettings.ahf = cb.Checked;
+                AppCore.AppSettings.UpperNames = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "fileHeader");
             if (cb != null)
-                AppCore.AppSettings.afx = cb.Checked;
+                AppCore.AppSettings.FileHeader = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "fileBody");
             if (cb != null)
-                AppCore.AppSettings.afy = cb.Checked;
+                AppCore.AppSettings.FileBody = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "dropTable");
             if (cb != null)
-                AppCore.AppSettings.aha = cb.Checked;
+                AppCore.AppSettings.DropTable = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "deleteTable");
             if (cb != null)
-                AppCore.AppSettings.ahc = cb.Checked;
+                AppCore.AppSettings.DeleteTable = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "brackets");
             if (cb != null)
-                AppCore.AppSettings.agw = cb.Checked;
+                AppCore.AppSettings.Brackets = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "backticks");
             if (cb != null)
-                AppCore.AppSettings.agx = cb.Checked;
+                AppCore.AppSettings.Backticks = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "fieldNames");
             if (cb != null)
-                AppCore.AppSettings.agy = cb.Checked;
+                AppCore.AppSettings.FieldNames = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "typesInFile");
             if (cb != null)
-                AppCore.AppSettings.afz = cb.Checked;
+                AppCore.AppSettings.TypesInFile = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "numberOfRecord");
             if (cb != null)
-                AppCore.AppSettings.agt = cb.Checked;
+                AppCore.AppSettings.RecordNumbers = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "deletionMark"); 
             if (cb != null)
-                AppCore.AppSettings.agu = cb.Checked;
+                AppCore.AppSettings.DeletionMark = cb.Checked;
             cb = (CheckBox)FindControlByName(this.OptionsTab, "cData");
             if (cb != null)
-                AppCore.AppSettings.agv = cb.Checked;
+                AppCore.AppSettings.CData = cb.Checked;
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "blockSize");
             if (delim != null)
-                AppCore.AppSettings.agp = AppCore.AppSettings.aif[delim.SelectedIndex];
+                AppCore.AppSettings.BlockSize = AppCore.AppSettings.BlockSizes[delim.SelectedIndex];
             
             delim = (ComboBox)FindControlByName(this.OptionsTab, "precision");
             if (delim != null)
-                AppCore.AppSettings.ahh = delim.SelectedIndex;
+                AppCore.AppSettings.Precision = delim.SelectedIndex;
 
             delim = (ComboBox)FindControlByName(this.OptionsTab, "quotesType");
             if (delim != null)
-                AppCore.AppSettings.ahb = delim.SelectedIndex;
+                AppCore.AppSettings.QuotesType = delim.SelectedIndex;
 
             TrackBar b;
         
             b = (TrackBar)FindControlByName(this.OptionsTab, "addGo");
             if (b != null)
-                AppCore.AppSettings.agz = b.Value * 10;
+                AppCore.AppSettings.AddGo = b.Value * 10;
             b = (TrackBar)FindControlByName(this.OptionsTab, "maxFileSize");
             if (b != null)
-                AppCore.AppSettings.ahm = b.Value * 1000;
+                AppCore.AppSettings.MaxFileSize = b.Value * 1000;
         }
 
         public Control FindControlByName(Control o, string name) 
@@ -644,7 +643,7 @@ namespace Transfer.Forms
                 tree.Nodes.Clear();
             else
                 tree = addToTreeView(path, true);
-            List<string> recentSheets = AppCore.AppInfo.aut(path, false);
+            List<string> recentSheets = AppCore.AppInfo.ListSourceTables(path, false);
             for (int i = 0; i < recentSheets.Count(); i++)
                 addSheet(tree, recentSheets[i], true);
         }
@@ -693,20 +692,20 @@ namespace Transfer.Forms
             {
                 if (converting)
                 {
-                    AppCore.AppInfo.aug = true;
+                    AppCore.AppInfo.Cancelled = true;
                     e.Cancel = true;
                 }
-                AppCore.AppSettings.ajg("");
+                AppCore.AppSettings.GetAppDataPath("");
                 saveFormSizeData();
                 start();
-                AppCore.AppSettings.aiq();
+                AppCore.AppSettings.SaveSettings();
             }
         }
         private void next(object sender, EventArgs e)
         {
             if (converting)
             {
-                AppCore.AppInfo.aug = true;
+                AppCore.AppInfo.Cancelled = true;
                 return;
             }
             if (tabControl.SelectedTab == this.inputPage)
@@ -761,7 +760,7 @@ namespace Transfer.Forms
         private void encodingsList_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.Site == null || !this.Site.DesignMode)
-                AppCore.AppSettings.afq = AppCore.AppSettings.ajf(encodingsList.SelectedIndex);
+                AppCore.AppSettings.SourceCharset = AppCore.AppSettings.GetCodePageByIndex(encodingsList.SelectedIndex);
         }
         private void settingsButton_Click(object sender, EventArgs e)
         {
@@ -781,7 +780,7 @@ namespace Transfer.Forms
         private bool CollectSources()
         {
             bool flag = false;
-            AppCore.AppInfo.atp.Clear();
+            AppCore.AppInfo.Tables.Clear();
             foreach (TreeNode node in filesTree.Nodes)
             {
                 if (node.Parent == null)
@@ -797,7 +796,7 @@ namespace Transfer.Forms
                     }
                     if (node.Checked || checkedSheets.Count > 0)
                     {
-                        AppCore.AppInfo.atp.Add(node.Text, checkedSheets.ToArray());
+                        AppCore.AppInfo.Tables.Add(node.Text, checkedSheets.ToArray());
                         flag = true;
                     }
                 }
@@ -833,9 +832,9 @@ namespace Transfer.Forms
         private void saveTablePath(string p)
         {
             if (p.Trim().Length == 0) return;
-            if (AppCore.AppSettings.afs == p) return;
+            if (AppCore.AppSettings.OutputFile == p) return;
             addToPath(p);
-            AppCore.AppSettings.afs = outputBox.Text = p.Trim();
+            AppCore.AppSettings.OutputFile = outputBox.Text = p.Trim();
         }
         private void OutFileClick(object sender, EventArgs e)
         {
@@ -853,57 +852,57 @@ namespace Transfer.Forms
         }
         private void separate_CheckedChanged(object sender, EventArgs e)
         {
-            AppCore.AppSettings.afu = this.separate.Checked;
+            AppCore.AppSettings.SeparateFiles = this.separate.Checked;
         }
         private void fileOverwrite_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afv = ConflictAction.overwriteType;
+                AppCore.AppSettings.OverwriteFile = ConflictAction.overwriteType;
         }
         private void fileUse_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afv = ConflictAction.useType;
+                AppCore.AppSettings.OverwriteFile = ConflictAction.useType;
         }
         private void fileSkip_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afv = ConflictAction.skipType;
+                AppCore.AppSettings.OverwriteFile = ConflictAction.skipType;
         }
         private void fileUnique_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afv = ConflictAction.uniqueType;
+                AppCore.AppSettings.OverwriteFile = ConflictAction.uniqueType;
         }
         private void fileAsk_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afv = ConflictAction.askType;
+                AppCore.AppSettings.OverwriteFile = ConflictAction.askType;
         }
         private void tableOverwrite_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afw = ConflictAction.overwriteType;
+                AppCore.AppSettings.OverwriteTable = ConflictAction.overwriteType;
         }
         private void tableUse_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afw = ConflictAction.useType;
+                AppCore.AppSettings.OverwriteTable = ConflictAction.useType;
         }
         private void tableSkip_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afw = ConflictAction.skipType;
+                AppCore.AppSettings.OverwriteTable = ConflictAction.skipType;
         }
         private void tableUnique_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afw = ConflictAction.uniqueType;
+                AppCore.AppSettings.OverwriteTable = ConflictAction.uniqueType;
         }
         private void tableAsk_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
-                AppCore.AppSettings.afw = ConflictAction.askType;
+                AppCore.AppSettings.OverwriteTable = ConflictAction.askType;
         }
         private void filesTree_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
@@ -916,9 +915,9 @@ namespace Transfer.Forms
         private void outputBox_Leave(object sender, EventArgs e)
         {
             this.saveTablePath(this.outputBox.Text.Trim());
-            AppCore.AppSettings.aft.Clear();
+            AppCore.AppSettings.OutputFiles.Clear();
             foreach(var item in outputBox.Items)
-                AppCore.AppSettings.aft.Add(item.ToString());
+                AppCore.AppSettings.OutputFiles.Add(item.ToString());
         }
         private void MainForm_Shown(object sender, EventArgs e)
         {
@@ -926,8 +925,8 @@ namespace Transfer.Forms
             if (this.Site == null || !this.Site.DesignMode)
             {
                 if (AppCore.AppInfo != null)
-                    Text = AppCore.AppInfo.aus();
-                if (AppCore.AppSettings != null && AppCore.AppSettings.aic)
+                    Text = AppCore.AppInfo.GetConverterName();
+                if (AppCore.AppSettings != null && AppCore.AppSettings.Batch)
                     this.IsReadyToConvert();
             }
         }
@@ -939,10 +938,10 @@ namespace Transfer.Forms
             this.backgroundPanel.BringToFront();
             nextButton.Text = "Stop";
             start();
-            AppCore.AppSettings.aiq();
+            AppCore.AppSettings.SaveSettings();
 
-            if (AppCore.AppSettings.aiv(AppCore.AppSettings.ahx) != null)
-                AppCore.AppInfo.auf = uint.MaxValue;
+            if (AppCore.AppSettings.ValidateKey(AppCore.AppSettings.Key) != null)
+                AppCore.AppInfo.MaxRecords = uint.MaxValue;
 
             BackgroundWorker bw = new BackgroundWorker();                
             bw.WorkerReportsProgress = true;
@@ -952,32 +951,32 @@ namespace Transfer.Forms
             try
             {
                 bw.RunWorkerAsync();
-                if (AppCore.AppSettings.aid || AppCore.AppSettings.aic)
-                    AppCore.AppSettings.ajj("conversion-batch");
+                if (AppCore.AppSettings.Silent || AppCore.AppSettings.Batch)
+                    AppCore.AppSettings.SendUsagePing("conversion-batch");
             }
             catch(Exception ex)
             {
-                AppCore.AppSettings.ajj("conversion-error");
+                AppCore.AppSettings.SendUsagePing("conversion-error");
                 MessageBox.Show(ex.ToString());
             }
         }
         private static void ConvertSources(object sender, DoWorkEventArgs args)
         {
             BackgroundWorker bw = sender as BackgroundWorker;
-            AppCore.AppInfo.aul();
-            AppCore.AppInfo.avd(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
-            foreach (KeyValuePair<string, Array> kvp in AppCore.AppInfo.atp)
+            AppCore.AppInfo.ResetState();
+            AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+            foreach (KeyValuePair<string, Array> kvp in AppCore.AppInfo.Tables)
             {
-                if (AppCore.AppInfo.aug)
+                if (AppCore.AppInfo.Cancelled)
                     break;
                 Thread.Sleep(100);
-                AppCore.AppInfo.atq = kvp.Key;
-                AppCore.AppInfo.atr = kvp.Value;
-                AppCore.AppInfo.ats = null;
-                if (AppCore.AppInfo.auu(bw))
+                AppCore.AppInfo.SourceFile = kvp.Key;
+                AppCore.AppInfo.SelectedTables = kvp.Value;
+                AppCore.AppInfo.CurrentTable = null;
+                if (AppCore.AppInfo.CheckSourceExists(bw))
                 {
-                    bool f = AppCore.AppInfo.auv(bw);
-                    AppCore.AppInfo.ava();
+                    bool f = AppCore.AppInfo.ConvertAll(bw);
+                    AppCore.AppInfo.CloseSource();
                     if (!f) break;
                 }
             }
@@ -988,35 +987,35 @@ namespace Transfer.Forms
             switch (n.Kind)
             {
                 case ProgressKind.Message:
-                    AppCore.AppInfo.avm(this.logWindow, n.Path, n.Detail);
+                    AppCore.AppInfo.LogStartConverting(this.logWindow, n.Path, n.Detail);
                     break;
                 case ProgressKind.SourceOpened:
-                    AppCore.AppInfo.avi(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogLoading(this.logWindow, n.Path);
                     break;
                 case ProgressKind.SourceClosed:
-                    AppCore.AppInfo.avj(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogOpenFailed(this.logWindow, n.Path);
                     break;
                 case ProgressKind.TableStarted:
-                    AppCore.AppInfo.avf(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogRemoveFailed(this.logWindow, n.Path);
                     break;
                 case ProgressKind.TableFinished:
-                    AppCore.AppInfo.avk(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogOpenOrCreateFailed(this.logWindow, n.Path);
                     break;
                 case ProgressKind.TableSkipped:
-                    AppCore.AppInfo.avl(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogSaveFailed(this.logWindow, n.Path);
                     break;
                 case ProgressKind.Info:
-                    AppCore.AppInfo.ave(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogSkipped(this.logWindow, n.Path);
                     break;
                 case ProgressKind.OutputFile:
-                    AppCore.AppInfo.avv(this.outputFiles, n.Path);
+                    AppCore.AppInfo.AddListItemIfMissing(this.outputFiles, n.Path);
                     break;
                 case ProgressKind.RecordCount:
-                    AppCore.AppInfo.avn(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogTable(this.logWindow, n.Path);
                     break;
                 case ProgressKind.ProgressReset:
                 case ProgressKind.SheetProgressReset:
-                    this.progressBar.Maximum = AppCore.AppInfo.atu;
+                    this.progressBar.Maximum = AppCore.AppInfo.Progress;
                     this.progressBar.Value = 0;
                     break;
                 case ProgressKind.ProgressStep:
@@ -1024,49 +1023,49 @@ namespace Transfer.Forms
                     this.progressBar.Value = args.ProgressPercentage;
                     break;
                 case ProgressKind.FieldInfo:
-                    AppCore.AppInfo.avp(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogSkippedTable(this.logWindow, n.Path);
                     break;
                 case ProgressKind.Error:
                 case ProgressKind.SheetError:
-                    AppCore.AppInfo.avs(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogSummary(this.logWindow, n.Path);
                     break;
                 case ProgressKind.Notice:
-                    AppCore.AppInfo.avh(this.logWindow, n.Path);
+                    AppCore.AppInfo.LogMessage(this.logWindow, n.Path);
                     break;
                 case ProgressKind.AskFileConflict:
                     ConflictDialog dlgq1 = new ConflictDialog(n.Path, n.Detail, false);
                     dlgq1.ShowDialog(this);
-                    AppCore.AppInfo.aua = dlgq1.SelectedAction;
-                    AppCore.AppInfo.atz.Set();
+                    AppCore.AppInfo.ConflictPolicy = dlgq1.SelectedAction;
+                    AppCore.AppInfo.ConflictResolved.Set();
                     break;
                 case ProgressKind.AskTableConflict:
                     ConflictDialog dlgq2 = new ConflictDialog(n.Path, n.Detail, true);
                     dlgq2.ShowDialog(this);
-                    AppCore.AppInfo.aub = dlgq2.SelectedAction;
-                    AppCore.AppInfo.atz.Set();
+                    AppCore.AppInfo.FallbackPolicy = dlgq2.SelectedAction;
+                    AppCore.AppInfo.ConflictResolved.Set();
                     break;
             }
         }
         private void ConversionCompleted(object sender, RunWorkerCompletedEventArgs args)
         {
-            if (AppCore.AppInfo.aug)
-                AppCore.AppInfo.avt(this.logWindow);
+            if (AppCore.AppInfo.Cancelled)
+                AppCore.AppInfo.LogCancelled(this.logWindow);
             else
             {
-                AppCore.AppInfo.avu(this.logWindow);
+                AppCore.AppInfo.LogFinished(this.logWindow);
                 this.progressBar.Value = this.progressBar.Maximum;
             }
             
             converting = false;
-            AppCore.AppInfo.aug = false;
+            AppCore.AppInfo.Cancelled = false;
             nextButton.Text = "Restart";
             cancelButton.Text = "Finish";
             conversionDone = true;
-            AppCore.AppSettings.ajj("conversion-complete");
-            AppCore.AppInfo.avd(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
-            if (AppCore.AppSettings.aid)
+            AppCore.AppSettings.SendUsagePing("conversion-complete");
+            AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+            if (AppCore.AppSettings.Silent)
                 Application.Exit();
-            if (AppCore.AppSettings.aic)
+            if (AppCore.AppSettings.Batch)
                 this.Close();
         }
         private void filesTree_AfterCheck(object sender, TreeViewEventArgs e)
@@ -1090,33 +1089,33 @@ namespace Transfer.Forms
         {
             if (this.WindowState == FormWindowState.Maximized)
             {
-                AppCore.AppSettings.aht = true;
-                AppCore.AppSettings.ahu = true;
+                AppCore.AppSettings.FormMaximized = true;
+                AppCore.AppSettings.FormSaved = true;
             }
             else if (this.WindowState == FormWindowState.Normal)
             {
-                AppCore.AppSettings.ahr = Location;
-                AppCore.AppSettings.ahs = Size;
-                AppCore.AppSettings.aht = false;
-                AppCore.AppSettings.ahu = true;
+                AppCore.AppSettings.FormPosition = Location;
+                AppCore.AppSettings.FormSize = Size;
+                AppCore.AppSettings.FormMaximized = false;
+                AppCore.AppSettings.FormSaved = true;
             }
         }
         private void MainForm_Load(object sender, EventArgs e)
         {
             if (this.Site == null || !this.Site.DesignMode)
             {
-                if (AppCore.AppSettings != null && AppCore.AppSettings.ahu)
+                if (AppCore.AppSettings != null && AppCore.AppSettings.FormSaved)
                 {
-                    if (AppCore.AppSettings.aht)
+                    if (AppCore.AppSettings.FormMaximized)
                     {    
-                        Location = AppCore.AppSettings.ahr;
-                        Size = AppCore.AppSettings.ahs;
+                        Location = AppCore.AppSettings.FormPosition;
+                        Size = AppCore.AppSettings.FormSize;
                         WindowState = FormWindowState.Maximized;
                     }
                     else
                     {
-                        Location = AppCore.AppSettings.ahr;
-                        Size = AppCore.AppSettings.ahs;
+                        Location = AppCore.AppSettings.FormPosition;
+                        Size = AppCore.AppSettings.FormSize;
                         WindowState = FormWindowState.Normal;
                     }
                 }
@@ -1159,7 +1158,7 @@ namespace Transfer.Forms
         }
         private void helpButton_Click(object sender, EventArgs e)
         {
-            AppCore.AppInfo.auo();
+            AppCore.AppInfo.OpenHelpPage();
         }
         private void openPreview_Click(object sender, EventArgs e)
         {
@@ -1167,16 +1166,16 @@ namespace Transfer.Forms
         }
         private void defAction_DropDownOpening(object sender, EventArgs e)
         {
-            this.defOpen.Checked = AppCore.AppSettings.ahv;
-            this.defPreview.Checked = !AppCore.AppSettings.ahv;
+            this.defOpen.Checked = AppCore.AppSettings.DefaultOnDblClick;
+            this.defPreview.Checked = !AppCore.AppSettings.DefaultOnDblClick;
         }
         private void previewOnDoubleClick_Click(object sender, EventArgs e)
         {
-            AppCore.AppSettings.ahv = false;
+            AppCore.AppSettings.DefaultOnDblClick = false;
         }
         private void openOnDoubleClick_Click(object sender, EventArgs e)
         {
-            AppCore.AppSettings.ahv = true;
+            AppCore.AppSettings.DefaultOnDblClick = true;
         }
         private void filePreviewMenu_Opening(object sender, CancelEventArgs e)
         {
@@ -1216,7 +1215,7 @@ namespace Transfer.Forms
         }
         private void OpenFile(string filename)
         {
-            if (AppCore.AppSettings.ahv)
+            if (AppCore.AppSettings.DefaultOnDblClick)
                 System.Diagnostics.Process.Start(filename);
             else
                 OpenPathForPreview(filename);
@@ -1293,14 +1292,14 @@ namespace Transfer.Forms
         }
         private void expertTargetCharset_SelectedIndexChanged(object sender, EventArgs e)
         {
-            AppCore.AppSettings.afr = AppCore.AppSettings.ajf(targetCharset.SelectedIndex);
+            AppCore.AppSettings.TargetCharset = AppCore.AppSettings.GetCodePageByIndex(targetCharset.SelectedIndex);
         }
         private void applyPassword_Click(object sender, EventArgs e)
         {
             if (PasswordBox.Text.Length > 0)
-                AppCore.AppSettings.ahw = PasswordBox.Text;
+                AppCore.AppSettings.Password = PasswordBox.Text;
             else
-                AppCore.AppSettings.ahw = null;
+                AppCore.AppSettings.Password = null;
             RefreshSheetLists();
         }
         private void filesTree_KeyDown(object sender, KeyEventArgs e)
@@ -1348,7 +1347,7 @@ namespace Transfer.Forms
         }
         private void UnregisterNode(TreeNode node)
         {
-            AppCore.AppInfo.awa(this.NodeKey(node));
+            AppCore.AppInfo.SaveLookupValue(this.NodeKey(node));
         }
         public void UnregisterNodeTree(TreeNode node)
         {
@@ -1376,14 +1375,14 @@ namespace Transfer.Forms
         {
             List<DbfField> fields = null;
             if (this.filesTree.SelectedNode.Parent == null)
-                fields = AppCore.AppInfo.awb(this.filesTree.SelectedNode.Text, null);
+                fields = AppCore.AppInfo.GetMappings(this.filesTree.SelectedNode.Text, null);
             else
-                fields = AppCore.AppInfo.awb(this.filesTree.SelectedNode.Parent.Text, this.filesTree.SelectedNode.Text);
+                fields = AppCore.AppInfo.GetMappings(this.filesTree.SelectedNode.Parent.Text, this.filesTree.SelectedNode.Text);
             return fields;
         }
         private void columnsItem_DropDownOpening(object sender, EventArgs e)
         {
-            IniFile ini = new IniFile(AppCore.AppSettings.ain, this.NodeKey(this.filesTree.SelectedNode));
+            IniFile ini = new IniFile(AppCore.AppSettings.ColumnsPath, this.NodeKey(this.filesTree.SelectedNode));
             bool c = ini.HasEntries();
             selectAllColumns.Checked = !c;
             selectCertainColumns.Checked = c;

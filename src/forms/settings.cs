@@ -484,7 +484,7 @@ namespace Converter.Config {
                 if( arg.StartsWith(";") )
                     continue;
 
-                if( arg.StartsWith("/") )
+                if( arg.StartsWith("/") && !File.Exists(arg) )
                     arg = "-"+arg.Substring(1);
                 
                 if( arg.StartsWith("-") ) {
@@ -1001,15 +1001,15 @@ namespace Converter.Config {
 
         public void SendUsagePing(string nErrMod) {
             if( nErrMod.Length>0 ) return;
-            string appName = bc.AppCore.AppInfo.aur();
-            string appVer  = bc.AppCore.AppInfo.auq();
+            string appName = bc.AppCore.AppInfo.GetProductCode();
+            string appVer  = bc.AppCore.AppInfo.GetVersion();
             string osArch  = "";
             if( IntPtr.Size==8 ) osArch = "64bit";
             else if( IntPtr.Size==4 ) osArch = "32bit";
             WebBrowser wb = new WebBrowser();
             wb.AllowNavigation = true;
             wb.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnPingCompleted);
-            wb.Navigate( bc.AppCore.AppInfo.auj+"ping/"+appName+"/"+nErrMod+"/"+osArch+"/"+appVer+"/" );
+            wb.Navigate( bc.AppCore.AppInfo.SiteUrl+"ping/"+appName+"/"+nErrMod+"/"+osArch+"/"+appVer+"/" );
         }
 
         void OnPingCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {

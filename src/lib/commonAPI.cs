@@ -36,23 +36,23 @@ namespace Converters {
                 return 0;
             }
 
-            bc.AppCore.AppSettings.aiu(parameters);
+            bc.AppCore.AppSettings.ParseArguments(parameters);
 
-            if (bc.AppCore.AppSettings.afv != Options.ConflictAction.askType
-                && bc.AppCore.AppSettings.afw != Options.ConflictAction.askType
-                && bc.AppCore.AppSettings.ahy.Count != 0
-                && bc.AppCore.AppSettings.afs != null && bc.AppCore.AppSettings.afs.Length != 0
+            if (bc.AppCore.AppSettings.OverwriteFile != Options.ConflictAction.askType
+                && bc.AppCore.AppSettings.OverwriteTable != Options.ConflictAction.askType
+                && bc.AppCore.AppSettings.InputFiles.Count != 0
+                && bc.AppCore.AppSettings.OutputFile != null && bc.AppCore.AppSettings.OutputFile.Length != 0
             ) {
-                if (bc.AppCore.AppSettings.ahx != null && bc.AppCore.AppSettings.ahx.Length > 10 && bc.AppCore.AppSettings.ahx.Substring(7, 1) == "=") {
-                    if (bc.AppCore.AppSettings.aiv(bc.AppCore.AppSettings.ahx) != null) {
-                        bc.AppCore.AppInfo.auf = uint.MaxValue;
+                if (bc.AppCore.AppSettings.Key != null && bc.AppCore.AppSettings.Key.Length > 10 && bc.AppCore.AppSettings.Key.Substring(7, 1) == "=") {
+                    if (bc.AppCore.AppSettings.ValidateKey(bc.AppCore.AppSettings.Key) != null) {
+                        bc.AppCore.AppInfo.MaxRecords = uint.MaxValue;
                     }
                 }
 
-                bc.AppCore.AppInfo.atp.Clear();
+                bc.AppCore.AppInfo.Tables.Clear();
 
-                foreach (var input in bc.AppCore.AppSettings.ahy) {
-                    bc.AppCore.AppInfo.atp.Add(input, null);
+                foreach (var input in bc.AppCore.AppSettings.InputFiles) {
+                    bc.AppCore.AppInfo.Tables.Add(input, null);
                 }
 
                 backgroundWorker = new BackgroundWorker();
@@ -61,26 +61,26 @@ namespace Converters {
                 backgroundWorker.DoWork += (o, args) => {
                     var worker = o as BackgroundWorker;
 
-                    bc.AppCore.AppInfo.aul();
-                    bc.AppCore.AppInfo.avd(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+                    bc.AppCore.AppInfo.ResetState();
+                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
 
                     bool succeeded;
 
                     try {
-                        foreach (var value in bc.AppCore.AppInfo.atp) {
-                            if (bc.AppCore.AppInfo.aug) {
+                        foreach (var value in bc.AppCore.AppInfo.Tables) {
+                            if (bc.AppCore.AppInfo.Cancelled) {
                                 break;
                             }
 
                             System.Threading.Thread.Sleep(100);
 
-                            bc.AppCore.AppInfo.atq = value.Key;
-                            bc.AppCore.AppInfo.atr = value.Value;
-                            bc.AppCore.AppInfo.ats = null;
+                            bc.AppCore.AppInfo.SourceFile = value.Key;
+                            bc.AppCore.AppInfo.SelectedTables = value.Value;
+                            bc.AppCore.AppInfo.CurrentTable = null;
 
-                            if (bc.AppCore.AppInfo.auu(worker)) {
-                                succeeded = bc.AppCore.AppInfo.auv(worker);
-                                bc.AppCore.AppInfo.ava();
+                            if (bc.AppCore.AppInfo.CheckSourceExists(worker)) {
+                                succeeded = bc.AppCore.AppInfo.ConvertAll(worker);
+                                bc.AppCore.AppInfo.CloseSource();
 
                                 if (!succeeded) {
                                     break;
@@ -100,87 +100,87 @@ namespace Converters {
                     switch (state.Kind) {
                         default:
                             break;
-                        case au.ProgressKind.D037:
-                            bc.AppCore.AppInfo.avm(logWindow, state.Path, state.Detail);
+                        case au.ProgressKind.Message:
+                            bc.AppCore.AppInfo.LogStartConverting(logWindow, state.Path, state.Detail);
                             break;
-                        case au.ProgressKind.D039:
-                            bc.AppCore.AppInfo.avi(logWindow, state.Path);
+                        case au.ProgressKind.SourceOpened:
+                            bc.AppCore.AppInfo.LogLoading(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.D040:
-                            bc.AppCore.AppInfo.avj(logWindow, state.Path);
+                        case au.ProgressKind.SourceClosed:
+                            bc.AppCore.AppInfo.LogOpenFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(30);
                             }
                             break;
-                        case au.ProgressKind.D041:
-                            bc.AppCore.AppInfo.avf(logWindow, state.Path);
+                        case au.ProgressKind.TableStarted:
+                            bc.AppCore.AppInfo.LogRemoveFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(40);
                             }
                             break;
-                        case au.ProgressKind.D042:
-                            bc.AppCore.AppInfo.avk(logWindow, state.Path);
+                        case au.ProgressKind.TableFinished:
+                            bc.AppCore.AppInfo.LogOpenOrCreateFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(50);
                             }
                             break;
-                        case au.ProgressKind.D047:
-                            bc.AppCore.AppInfo.avl(logWindow, state.Path);
+                        case au.ProgressKind.TableSkipped:
+                            bc.AppCore.AppInfo.LogSaveFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(60);
                             }
                             break;
-                        case au.ProgressKind.D024:
-                            bc.AppCore.AppInfo.ave(logWindow, state.Path);
+                        case au.ProgressKind.Info:
+                            bc.AppCore.AppInfo.LogSkipped(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.D027:
-                            if (outputFiles.IndexOf(bc.AppCore.AppInfo.atw) < 0) {
-                                outputFiles.Add(bc.AppCore.AppInfo.atw);
+                        case au.ProgressKind.OutputFile:
+                            if (outputFiles.IndexOf(bc.AppCore.AppInfo.OutputFile) < 0) {
+                                outputFiles.Add(bc.AppCore.AppInfo.OutputFile);
                             }
                             break;
-                        case au.ProgressKind.D035:
-                            bc.AppCore.AppInfo.avn(logWindow, state.Path);
+                        case au.ProgressKind.RecordCount:
+                            bc.AppCore.AppInfo.LogTable(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.D036:
-                        case au.ProgressKind.D034:
+                        case au.ProgressKind.ProgressReset:
+                        case au.ProgressKind.SheetProgressReset:
                             if (conversionProgress != null) {
                                 conversionProgress(0);
                             }
                             break;
-                        case au.ProgressKind.D038:
-                        case au.ProgressKind.D032:
+                        case au.ProgressKind.ProgressStep:
+                        case au.ProgressKind.SheetProgressStep:
                             if (conversionProgress != null) {
                                 conversionProgress(args.ProgressPercentage);
                             }
                             break;
-                        case au.ProgressKind.D023:
+                        case au.ProgressKind.AskFileConflict:
                             break;
-                        case au.ProgressKind.D046:
-                            bc.AppCore.AppInfo.avp(logWindow, state.Path);
+                        case au.ProgressKind.FieldInfo:
+                            bc.AppCore.AppInfo.LogSkippedTable(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.D045:
-                        case au.ProgressKind.D048:
-                            bc.AppCore.AppInfo.avs(logWindow, state.Path);
+                        case au.ProgressKind.Error:
+                        case au.ProgressKind.SheetError:
+                            bc.AppCore.AppInfo.LogSummary(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.D025:
-                            bc.AppCore.AppInfo.avh(logWindow, state.Path);
+                        case au.ProgressKind.Notice:
+                            bc.AppCore.AppInfo.LogMessage(logWindow, state.Path);
                             break;
                     }
                 };
 
                 backgroundWorker.RunWorkerCompleted += (o, args) => {
-                    if (bc.AppCore.AppInfo.aug) {
-                        bc.AppCore.AppInfo.avt(logWindow);
+                    if (bc.AppCore.AppInfo.Cancelled) {
+                        bc.AppCore.AppInfo.LogCancelled(logWindow);
                     } else {
-                        bc.AppCore.AppInfo.avu(logWindow);
+                        bc.AppCore.AppInfo.LogFinished(logWindow);
 
-                        if (!bc.AppCore.AppInfo.aug && conversionProgress != null) {
+                        if (!bc.AppCore.AppInfo.Cancelled && conversionProgress != null) {
                             conversionProgress(100);
                         }
                     }
 
-                    bc.AppCore.AppInfo.aug = false;
-                    bc.AppCore.AppInfo.avd(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+                    bc.AppCore.AppInfo.Cancelled = false;
+                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
 
                     if (conversionComplete != null) {
                         conversionComplete(this.outputFiles.ToArray());
@@ -200,7 +200,7 @@ namespace Converters {
         }
 
         public void CancelConversion() {
-            bc.AppCore.AppInfo.aug = true;
+            bc.AppCore.AppInfo.Cancelled = true;
         }
     }
 }

@@ -61,15 +61,15 @@ namespace Conversion
             PendingInfo = null;
             IsPrepared = true;
 
-            if (bc.AppCore.AppSettings.agb == "PIPE")
+            if (bc.AppCore.AppSettings.DelimiterFields == "PIPE")
                 Separator = "|";
-            else if (bc.AppCore.AppSettings.agb == "TAB")
+            else if (bc.AppCore.AppSettings.DelimiterFields == "TAB")
             {
                 Separator = "\t";
             }
             else
             {
-                Separator = bc.AppCore.AppSettings.agb;
+                Separator = bc.AppCore.AppSettings.DelimiterFields;
             }
         }
 
@@ -222,7 +222,7 @@ namespace Conversion
 
         int ResolveOutputFile(string sourceFile, string table, BackgroundWorker worker)
         {
-            string outputPath = bc.AppCore.AppSettings.afs;
+            string outputPath = bc.AppCore.AppSettings.OutputFile;
             bool isDirectory = false;
             if (Directory.Exists(outputPath))
             {
@@ -230,8 +230,8 @@ namespace Conversion
             }
             if ((table != null) && (table.Length > 0))
             {
-                string tableFile = table + "." + bc.AppCore.AppSettings.aih;
-                if (bc.AppCore.AppSettings.afu)
+                string tableFile = table + "." + bc.AppCore.AppSettings.PendingText;
+                if (bc.AppCore.AppSettings.SeparateFiles)
                 {
                     if (!isDirectory)
                     {
@@ -246,8 +246,8 @@ namespace Conversion
             }
             else
             {
-                string outputName = Path.ChangeExtension(Path.GetFileName(sourceFile), bc.AppCore.AppSettings.aih);
-                if (bc.AppCore.AppSettings.afu)
+                string outputName = Path.ChangeExtension(Path.GetFileName(sourceFile), bc.AppCore.AppSettings.PendingText);
+                if (bc.AppCore.AppSettings.SeparateFiles)
                 {
                     if (!isDirectory)
                     {
@@ -263,7 +263,7 @@ namespace Conversion
             OutputFile = MapOutputPath(outputPath);
             if (File.Exists(OutputFile))
             {
-                ConflictPolicy = bc.AppCore.AppSettings.afv;
+                ConflictPolicy = bc.AppCore.AppSettings.OverwriteFile;
                 if (ConflictPolicy == Options.ConflictAction.askType)
                 {
                     worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)18, 0, SourceFile, OutputFile));
@@ -361,11 +361,11 @@ namespace Conversion
 
         public void AppendToLog(String message)
         {
-            if (bc.AppCore.AppSettings.aie != null)
+            if (bc.AppCore.AppSettings.LogFile != null)
             {
                 try
                 {
-                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(bc.AppCore.AppSettings.aie, true))
+                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(bc.AppCore.AppSettings.LogFile, true))
                     {
                         writer.WriteLine(message);
                     }
@@ -525,7 +525,7 @@ namespace Conversion
             string result = "";
             string dateSeparator = "";
             int dateLength = 10;
-            switch (bc.AppCore.AppSettings.agk)
+            switch (bc.AppCore.AppSettings.DateFormat)
             {
                 case 0:
                 case 1:
@@ -554,7 +554,7 @@ namespace Conversion
                         break;
                     }
             }
-            switch (bc.AppCore.AppSettings.agk)
+            switch (bc.AppCore.AppSettings.DateFormat)
             {
                 case 0:
                 case 3:
@@ -590,13 +590,13 @@ namespace Conversion
             extra = null;
             int found = 0;
             IniFiles.IniFile ini = null;
-            if (File.Exists(bc.AppCore.AppSettings.ahp))
+            if (File.Exists(bc.AppCore.AppSettings.IniFile))
             {
-                ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ahp, Path.GetFileName(SourceFile));
+                ini = new IniFiles.IniFile(bc.AppCore.AppSettings.IniFile, Path.GetFileName(SourceFile));
             }
-            else if (File.Exists(bc.AppCore.AppSettings.ain))
+            else if (File.Exists(bc.AppCore.AppSettings.ColumnsPath))
             {
-                ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ain, SourceFile);
+                ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ColumnsPath, SourceFile);
             }
             if (ini == null)
             {
@@ -685,11 +685,11 @@ namespace Conversion
             {
                 return;
             }
-            if (!File.Exists(bc.AppCore.AppSettings.ain))
+            if (!File.Exists(bc.AppCore.AppSettings.ColumnsPath))
             {
                 return;
             }
-            IniFiles.IniFile ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ain, null);
+            IniFiles.IniFile ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ColumnsPath, null);
             ini.DeleteSection(section);
         }
 

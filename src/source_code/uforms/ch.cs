@@ -92,8 +92,8 @@ namespace App.Forms.Editor
                     }
                 }
             }
-            paramList.Items.Add(bc.AppCore.AppSettings.ajo());
-            paramList.Items.Add(bc.AppCore.AppSettings.akv());
+            paramList.Items.Add(bc.AppCore.AppSettings.CharsetInItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.PasswordItem());
         }
 
         /// <summary>
@@ -102,12 +102,12 @@ namespace App.Forms.Editor
         public void AddOutputParameters()
         {
             paramList.Items.Add(CreateHeaderItem("; -- Output parameters -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.ajp());
-            paramList.Items.Add(bc.AppCore.AppSettings.akw());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajq());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajr());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajs());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajt());
+            paramList.Items.Add(bc.AppCore.AppSettings.OutputItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.EmptySheetItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.SeparateItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.CharsetOutItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.FilesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.TablesItem());
         }
 
         /// <summary>
@@ -116,45 +116,45 @@ namespace App.Forms.Editor
         public void AddOptions()
         {
             paramList.Items.Add(CreateHeaderItem("; -- Options -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.aju());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajv());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajw());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajx());
-            paramList.Items.Add(bc.AppCore.AppSettings.ajy());
-            paramList.Items.Add(bc.AppCore.AppSettings.akf());
-            paramList.Items.Add(bc.AppCore.AppSettings.akg());
-            paramList.Items.Add(bc.AppCore.AppSettings.akh());
-            paramList.Items.Add(bc.AppCore.AppSettings.aki());
-            paramList.Items.Add(bc.AppCore.AppSettings.akj());
-            paramList.Items.Add(bc.AppCore.AppSettings.akl());
-            paramList.Items.Add(bc.AppCore.AppSettings.akm());
-            paramList.Items.Add(bc.AppCore.AppSettings.akn());
-            paramList.Items.Add(bc.AppCore.AppSettings.akp());
-            paramList.Items.Add(bc.AppCore.AppSettings.akq());
-            paramList.Items.Add(bc.AppCore.AppSettings.aks());
-            paramList.Items.Add(bc.AppCore.AppSettings.akt());
-            paramList.Items.Add(bc.AppCore.AppSettings.aku());
-            paramList.Items.Add(bc.AppCore.AppSettings.akk());
-            paramList.Items.Add(bc.AppCore.AppSettings.akx());
-            paramList.Items.Add(bc.AppCore.AppSettings.aky());
-            paramList.Items.Add(bc.AppCore.AppSettings.akz());
-            paramList.Items.Add(bc.AppCore.AppSettings.ala());
-            paramList.Items.Add(bc.AppCore.AppSettings.alb());
-            paramList.Items.Add(bc.AppCore.AppSettings.alc());
-            paramList.Items.Add(bc.AppCore.AppSettings.ald());
-            paramList.Items.Add(bc.AppCore.AppSettings.ale());
-            paramList.Items.Add(bc.AppCore.AppSettings.alf());
-            paramList.Items.Add(bc.AppCore.AppSettings.alg());
-            paramList.Items.Add(bc.AppCore.AppSettings.ali());
-            paramList.Items.Add(bc.AppCore.AppSettings.alj());
-            paramList.Items.Add(bc.AppCore.AppSettings.alk());
-            paramList.Items.Add(bc.AppCore.AppSettings.all());
-            paramList.Items.Add(bc.AppCore.AppSettings.alm());
-            paramList.Items.Add(bc.AppCore.AppSettings.aln());
-            paramList.Items.Add(bc.AppCore.AppSettings.alo());
-            paramList.Items.Add(bc.AppCore.AppSettings.alp());
-            paramList.Items.Add(bc.AppCore.AppSettings.als());
-            paramList.Items.Add(bc.AppCore.AppSettings.alt());
+            paramList.Items.Add(bc.AppCore.AppSettings.HeaderItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.BodyItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.TypesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.RecordsItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.FieldsItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.EmptyDelimiterItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.QuotesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.AllInQuotesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.BeforeSlashItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.BeforeQuotesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.RemoveCrlfItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.SpacesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.CrlfItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.DateFormatItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.NullDateItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.LogicalItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.BlockSizeItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.DriverItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.SkipDeletedItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.RecallItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.RecordNumbersItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.DeletionMarkItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.CDataItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.BracketsItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.BackticksItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.FieldNamesNameItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.AddGoItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.DropTableItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.EmptyTableItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.EmptyQuotesTypeItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.FirstLineItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.AllCharacterItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.UpperNamesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.MemoCharacterItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.PrecisionItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.SpacingItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.SkipZeroesItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.MaxFileSizeItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.StartRowItem());
         }
 
         /// <summary>
@@ -163,11 +163,11 @@ namespace App.Forms.Editor
         public void AddWindowParameters()
         {
             paramList.Items.Add(CreateHeaderItem("; -- -batch displays the main window -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.alu());
+            paramList.Items.Add(bc.AppCore.AppSettings.BatchItem());
             paramList.Items.Add(CreateHeaderItem("; -- -silent hides the main window -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.alv());
+            paramList.Items.Add(bc.AppCore.AppSettings.SilentItem());
             paramList.Items.Add(CreateHeaderItem("; -- provide a log file name if necessary -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.alw());
+            paramList.Items.Add(bc.AppCore.AppSettings.LogFileItem());
         }
 
         /// <summary>
@@ -175,13 +175,13 @@ namespace App.Forms.Editor
         /// </summary>
         public void AddListParameters()
         {
-            paramList.Items.Add(bc.AppCore.AppSettings.alq());
-            paramList.Items.Add(bc.AppCore.AppSettings.alr());
-            foreach (string ct in bc.AppCore.AppSettings.aia)
+            paramList.Items.Add(bc.AppCore.AppSettings.ColumnWidthsItem());
+            paramList.Items.Add(bc.AppCore.AppSettings.ColumnTypesItem());
+            foreach (string ct in bc.AppCore.AppSettings.ExtraColumnTypes)
             {
                 paramList.Items.Add("-ct=" + ct);
             }
-            foreach (string byteValue in bc.AppCore.AppSettings.aib)
+            foreach (string byteValue in bc.AppCore.AppSettings.ByteColumns)
             {
                 paramList.Items.Add("-byte=" + byteValue);
             }
@@ -199,7 +199,7 @@ namespace App.Forms.Editor
                     paramList.Items.RemoveAt(i);
                 }
             }
-            System.Collections.Generic.List<string> excluded = bc.AppCore.AppSettings.ajn();
+            System.Collections.Generic.List<string> excluded = bc.AppCore.AppSettings.CreateEmptyNameList();
             foreach (string prefix in excluded)
             {
                 foreach (ListViewItem item in paramList.Items)
@@ -222,7 +222,7 @@ namespace App.Forms.Editor
             AddListParameters();
             RemoveExcludedItems();
             UpdateCommandLine();
-            if (bc.AppCore.AppSettings.ahx == null || bc.AppCore.AppSettings.ahx.Length == 0)
+            if (bc.AppCore.AppSettings.Key == null || bc.AppCore.AppSettings.Key.Length == 0)
             {
                 keyCheck.Enabled = false;
             }
@@ -272,8 +272,8 @@ namespace App.Forms.Editor
                 System.Text.Encoding encoding = new System.Text.UTF8Encoding(false);
                 System.IO.StreamWriter writer = new System.IO.StreamWriter(path, false, encoding);
                 writer.AutoFlush = true;
-                writer.WriteLine("; This file was created by " + bc.AppCore.AppInfo.aus());
-                writer.WriteLine("; you can use it as " + bc.AppCore.AppInfo.aur() + ".exe @" + path);
+                writer.WriteLine("; This file was created by " + bc.AppCore.AppInfo.GetConverterName());
+                writer.WriteLine("; you can use it as " + bc.AppCore.AppInfo.GetProductCode() + ".exe @" + path);
                 writer.WriteLine("");
                 string line;
                 foreach (ListViewItem item in paramList.Items)
@@ -292,12 +292,12 @@ namespace App.Forms.Editor
                         }
                     }
                 }
-                if (((keyCheck.Checked) && (bc.AppCore.AppSettings.ahx != null)) && (bc.AppCore.AppSettings.ahx.Length > 0))
+                if (((keyCheck.Checked) && (bc.AppCore.AppSettings.Key != null)) && (bc.AppCore.AppSettings.Key.Length > 0))
                 {
                     writer.WriteLine("");
                     writer.WriteLine("; Thank you for support!");
                     writer.WriteLine("");
-                    writer.WriteLine("-key=" + bc.AppCore.AppSettings.ahx);
+                    writer.WriteLine("-key=" + bc.AppCore.AppSettings.Key);
                     writer.WriteLine("");
                 }
                 writer.Flush();
@@ -401,9 +401,9 @@ namespace App.Forms.Editor
         private void CopyButton_Click(object sender, System.EventArgs e)
         {
             string text = "REM using INI files is more convenient because a command line is shorter" + Environment.NewLine + paramLine.Text;
-            if ((keyCheck.Checked) && ((bc.AppCore.AppSettings.ahx != null) && (bc.AppCore.AppSettings.ahx.Length > 0)))
+            if ((keyCheck.Checked) && ((bc.AppCore.AppSettings.Key != null) && (bc.AppCore.AppSettings.Key.Length > 0)))
             {
-                text = (text + " -key=") + bc.AppCore.AppSettings.ahx;
+                text = (text + " -key=") + bc.AppCore.AppSettings.Key;
             }
             text = text + Environment.NewLine;
             Clipboard.SetText(text);

@@ -1,0 +1,248 @@
+// Replacement for the outside spreadsheet library that CsvToXlsWorker (src/csv2xls.cs) writes through:
+// that library can't be had, so these are its callers' names and only the members they call,
+// with the real work handed to NPOI (HSSF for d.bl, XSSF for e.bm).
+using System;
+using System.IO;
+using NPOI.SS.UserModel;
+
+namespace c {
+    /// <summary>A workbook</summary>
+    public abstract class bk {
+        protected IWorkbook book;
+        private string lastError = "";
+        private string licenseName;
+        private string licenseKey;
+
+        protected abstract IWorkbook Create();
+        protected abstract IWorkbook Load(Stream stream);
+
+        protected bk() {
+            book = Create();
+        }
+
+        internal ae.cn Fail(Exception ex) {
+            lastError = ex.Message;
+            return new ae.cn(ex.Message, ex);
+        }
+
+        /// <summary>The library's licence name and key: kept, unlocking nothing</summary>
+        public void gu(string name, string key) {
+            licenseName = name;
+            licenseKey = key;
+        }
+
+        /// <summary>Opens an existing workbook</summary>
+        public bool ey(string path) {
+            try {
+                using (var stream = new MemoryStream(File.ReadAllBytes(path)))
+                    book = Load(stream);
+            } catch (Exception ex) {
+                throw Fail(ex);
+            }
+            return true;
+        }
+
+        /// <summary>Opens an existing workbook through a temporary file</summary>
+        public bool ez(string path, string tempPath) {
+            try {
+                File.Copy(path, tempPath, true);
+                using (var stream = File.OpenRead(tempPath))
+                    book = Load(stream);
+                File.Delete(tempPath);
+            } catch (Exception ex) {
+                throw Fail(ex);
+            }
+            return true;
+        }
+
+        public int fs() {
+            return book.NumberOfSheets;
+        }
+
+        public cr fo(int index) {
+            return new cr(this, book.GetSheetAt(index));
+        }
+
+        /// <summary>Adds a sheet</summary>
+        public cr fk(string name) {
+            try {
+                return new cr(this, book.CreateSheet(name));
+            } catch (Exception ex) {
+                throw Fail(ex);
+            }
+        }
+
+        /// <summary>Removes a sheet</summary>
+        public bool fr(int index) {
+            book.RemoveSheetAt(index);
+            return true;
+        }
+
+        /// <summary>A new cell format</summary>
+        public CellFormat ft() {
+            return new CellFormat(book);
+        }
+
+        /// <summary>Saves the workbook</summary>
+        public bool ff(string path, bool useTempFile) {
+            try {
+                string target = useTempFile ? path + ".tmp" : path;
+                using (var stream = new FileStream(target, FileMode.Create, FileAccess.Write))
+                    book.Write(stream, false);
+                if (useTempFile) {
+                    if (File.Exists(path))
+                        File.Delete(path);
+                    File.Move(target, path);
+                }
+            } catch (Exception ex) {
+                throw Fail(ex);
+            }
+            return true;
+        }
+
+        /// <summary>The last error's message</summary>
+        public string hf() {
+            return lastError;
+        }
+
+        /// <summary>A date as an Excel serial number, 0 when it is no date</summary>
+        public double gf(int year, int month, int day, int hour, int minute, int second, int millisecond) {
+            try {
+                return DateUtil.GetExcelDate(new DateTime(year, month, day, hour, minute, second, millisecond));
+            } catch (ArgumentException) {
+                return 0;
+            }
+        }
+    }
+
+    /// <summary>A sheet</summary>
+    public class cr {
+        private readonly bk owner;
+        private readonly ISheet sheet;
+
+        internal cr(bk owner, ISheet sheet) {
+            this.owner = owner;
+            this.sheet = sheet;
+        }
+
+        /// <summary>The sheet's name</summary>
+        public string vz() {
+            return sheet.SheetName;
+        }
+
+        /// <summary>The first free row</summary>
+        public int tk() {
+            return sheet.PhysicalNumberOfRows == 0 ? 0 : sheet.LastRowNum + 1;
+        }
+
+        /// <summary>The number of columns used</summary>
+        public int tm() {
+            int columns = 0;
+            foreach (IRow row in sheet)
+                columns = Math.Max(columns, (int)row.LastCellNum);
+            return columns;
+        }
+
+        private ICell Cell(int row, int col) {
+            IRow r = sheet.GetRow(row) ?? sheet.CreateRow(row);
+            return r.GetCell(col) ?? r.CreateCell(col);
+        }
+
+        /// <summary>Writes a number</summary>
+        public bool qh(int row, int col, double value) {
+            try {
+                Cell(row, col).SetCellValue(value);
+            } catch (Exception ex) {
+                throw owner.Fail(ex);
+            }
+            return true;
+        }
+
+        /// <summary>Writes a number shown with a format</summary>
+        public bool qi(int row, int col, double value, CellFormat format) {
+            try {
+                ICell cell = Cell(row, col);
+                cell.SetCellValue(value);
+                cell.CellStyle = format.Style;
+            } catch (Exception ex) {
+                throw owner.Fail(ex);
+            }
+            return true;
+        }
+
+        /// <summary>Writes a text</summary>
+        public bool qd(int row, int col, string value) {
+            try {
+                Cell(row, col).SetCellValue(value);
+            } catch (Exception ex) {
+                throw owner.Fail(ex);
+            }
+            return true;
+        }
+
+        /// <summary>Sets a column's width in characters</summary>
+        public void ri(int col, double width) {
+            try {
+                sheet.SetColumnWidth(col, (int)(width * 256));
+            } catch (Exception ex) {
+                throw owner.Fail(ex);
+            }
+        }
+    }
+
+    /// <summary>A cell format</summary>
+    public class CellFormat {
+        private readonly IWorkbook book;
+        internal readonly ICellStyle Style;
+
+        internal CellFormat(IWorkbook book) {
+            this.book = book;
+            Style = book.CreateCellStyle();
+        }
+
+        /// <summary>Sets the number format</summary>
+        public void lz(bo numberFormat) {
+            if (numberFormat == bo.ShortDate)
+                Style.DataFormat = book.CreateDataFormat().GetFormat("m/d/yy");
+        }
+    }
+
+    /// <summary>Number formats</summary>
+    public enum bo {
+        ShortDate,
+    }
+}
+
+namespace d {
+    /// <summary>An XLS workbook</summary>
+    public class bl : c.bk {
+        protected override NPOI.SS.UserModel.IWorkbook Create() {
+            return new NPOI.HSSF.UserModel.HSSFWorkbook();
+        }
+
+        protected override NPOI.SS.UserModel.IWorkbook Load(System.IO.Stream stream) {
+            return new NPOI.HSSF.UserModel.HSSFWorkbook(stream);
+        }
+    }
+}
+
+namespace e {
+    /// <summary>An XLSX workbook</summary>
+    public class bm : c.bk {
+        protected override NPOI.SS.UserModel.IWorkbook Create() {
+            return new NPOI.XSSF.UserModel.XSSFWorkbook();
+        }
+
+        protected override NPOI.SS.UserModel.IWorkbook Load(System.IO.Stream stream) {
+            return new NPOI.XSSF.UserModel.XSSFWorkbook(stream);
+        }
+    }
+}
+
+namespace ae {
+    /// <summary>The library's exception</summary>
+    public class cn : System.Exception {
+        public cn(string message, System.Exception inner) : base(message, inner) {
+        }
+    }
+}
