@@ -16,11 +16,14 @@ namespace Csv2Xls.Tests
     public abstract class TestBase : IDisposable
     {
         protected readonly string Dir;
+        private readonly SynchronizationContext context = SynchronizationContext.Current;
 
         protected TestBase()
         {
             Dir = Path.Combine(Path.GetTempPath(), "csv2xls-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
+            // the context a Windows Forms program runs in: the workers report on this thread
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Fresh();
         }
 
@@ -40,6 +43,7 @@ namespace Csv2Xls.Tests
         {
             foreach (Form form in Application.OpenForms.OfType<Form>().ToList())
                 form.Dispose();
+            SynchronizationContext.SetSynchronizationContext(context);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
 

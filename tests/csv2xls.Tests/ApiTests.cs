@@ -1,0 +1,33 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Csv2Xls.Tests
+{
+    public class ApiTests : TestBase
+    {
+        [Fact]
+        public void ConvertsInTheBackgroundWithItsCallbacks()
+        {
+            string output = Out();
+            var run = Convert(Csv("a.csv", "a,b", "1,2"), Csv("b.csv", "c,d", "3,4"), "-output=" + output);
+            Assert.Equal(1, run.Started);
+            Assert.Equal(new[] { Path.Combine(output, "a.xls"), Path.Combine(output, "b.xls") }, run.Outputs);
+            Assert.True(run.Outputs.All(File.Exists));
+            Assert.Equal(100, run.Progress.Last());
+            Assert.Contains(run.Progress, percent => percent > 0 && percent < 100);
+            Assert.Empty(run.Failures);
+        }
+
+        [Theory]
+        [InlineData("-files=overwrite", false)]
+        [InlineData("-files=ask", true)]
+        [InlineData("-tables=ask", true)]
+        public void RefusesWithCode10(string policy, bool withInput)
+        {
+            var run = withInput ? Convert(Csv("a.csv", "a"), "-output=" + Out(), policy) : Convert("-output=" + Out(), policy);
+            Assert.Equal(0, run.Started);
+            Assert.Equal(new[] { 10 }, run.Failures);
+        }
+    }
+}
