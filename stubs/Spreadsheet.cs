@@ -46,12 +46,11 @@ namespace c {
         public bool ez(string path, string tempPath) {
             try {
                 File.Copy(path, tempPath, true);
-                using (var stream = File.OpenRead(tempPath))
-                    book = Load(stream);
-                File.Delete(tempPath);
             } catch (Exception ex) {
                 throw Fail(ex);
             }
+            ey(tempPath);
+            File.Delete(tempPath);
             return true;
         }
 
