@@ -182,14 +182,16 @@ namespace CsvToXls {
 			return 1;
 		}
 		private bool SaveWorkbook(BackgroundWorker worker){
+			var saved=true;
 			try{
 				this.workbook.ff(this.OutputFile,true);
             } catch(ae.cn){
 				worker.ReportProgress(0,new ProgressArgs(ProgressKind.Error,0,workbook.hf(),""));
+				saved=false;
 			}
 			this.currentSheet=null;
 			this.workbook=null;
-			return true;
+			return saved;
 		}
 		public override string MapOutputPath(string  fileName)
 		{
@@ -213,8 +215,8 @@ namespace CsvToXls {
 				}else
 					strTemp=strTmp;
 				if (strTemp.Length>0 && strTemp.StartsWith("\"")){
-					if(strTemp.Length > 1 && strTemp.EndsWith("\""))
-						strTemp=strTemp.Substring(1,strTemp.Length-2);
+					if(strTemp.Length > 1 && strTemp.EndsWith("\"") && strTemp.Count(ch => ch=='"')%2==0)
+						strTemp=strTemp.Substring(1,strTemp.Length-2).Replace("\"\"","\"");
 					else
 						continue;
 				}
@@ -261,8 +263,7 @@ namespace CsvToXls {
                         }
                         if (z==0){
                             callback.ReportProgress(0, new ProgressArgs(ProgressKind.Skipped, 0, CurrentTable, ""));
-                            this.SaveWorkbook(callback);
-                            return true;
+                            return this.SaveWorkbook(callback);
                         }
                     }
                     if (numCell > MaxRecords)
@@ -285,11 +286,11 @@ namespace CsvToXls {
                             if (!AppCore.AppSettings.FirstLine || this.rowIndex != 0 || part != 0){
                                 if (((l == 10 && AppCore.AppSettings.DateFormat < DateType.YearMonthDay) || ((l == 8 && AppCore.AppSettings.DateFormat == DateType.YearMonthDay))) && (field.Replace(".", "").Replace("-", "").Replace("/", "")).Length == 8 && field.Replace(".", "").Replace("-", "").Replace("/", "").All(char.IsDigit)) {
                                     var dateValue = ParseDate(field);
-                                    if (dateValue > 0) 
+                                    if (dateValue > 0) {
                                         this.currentSheet.qi(this.rowIndex, col, dateValue, fmt);
-                                    col++;
-                                    continue;
-                                
+                                        col++;
+                                        continue;
+                                    }
                                 }
 
                                 var asNumber = false;
@@ -355,7 +356,8 @@ namespace CsvToXls {
                 this.Cancelled = true;
                 callback.ReportProgress(0, new ProgressArgs(ProgressKind.Error, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
             }
-            this.SaveWorkbook(callback);
+            if (!this.SaveWorkbook(callback))
+                return false;
             if (!this.Cancelled)
                 callback.ReportProgress(0, new ProgressArgs(ProgressKind.Finished, 0, OutputFile, ""));
 			return true;

@@ -368,14 +368,22 @@ namespace Transfer.Forms
             skipDel.Visible = false;
         }
 
+        private bool refreshingSheets = false;
+        private bool refreshSheetsAgain = false;
         private void RefreshSheetLists()
         {
+            if (refreshingSheets)
+            {
+                refreshSheetsAgain = true;
+                return;
+            }
+            refreshingSheets = true;
+            TreeNode[] nodes = filesTree.Nodes.Cast<TreeNode>().ToArray();
             BackgroundWorker bw = new BackgroundWorker();
             bw.WorkerReportsProgress = true;
             bw.DoWork += (o, args) =>
             {
-                updateSpinner.Visible = true;
-                foreach (TreeNode node in filesTree.Nodes)
+                foreach (TreeNode node in nodes)
                 {
                         if (converting) break;
                         if (node.Parent == null)
@@ -401,7 +409,7 @@ namespace Transfer.Forms
                                 if (converting) break;
                                 if (change)
                                 {
-                                    node.Nodes.Clear();
+                                    bw.ReportProgress(0, new NodeTag(node, null));
                                     foreach (string sheet in recentSheets)
                                         bw.ReportProgress(0, new NodeTag(node, sheet));
                                 }
@@ -413,9 +421,16 @@ namespace Transfer.Forms
             bw.RunWorkerCompleted += (o, args) =>
             {
                 updateSpinner.Visible = false;
+                refreshingSheets = false;
+                if (refreshSheetsAgain)
+                {
+                    refreshSheetsAgain = false;
+                    RefreshSheetLists();
+                }
             };
             try
             {
+                updateSpinner.Visible = true;
                 bw.RunWorkerAsync();
             }
             catch (Exception ex)
@@ -428,7 +443,11 @@ namespace Transfer.Forms
             try
             {
                 NodeTag n = (NodeTag)e.UserState;
-                addSheet(n.Node, n.Key, n.Node.Checked);
+                // a tag without a sheet clears the file's sheets before they are added again
+                if (n.Key == null)
+                    n.Node.Nodes.Clear();
+                else
+                    addSheet(n.Node, n.Key, n.Node.Checked);
             }
             catch (Exception)
             {
@@ -964,7 +983,7 @@ namespace Transfer.Forms
         {
             BackgroundWorker bw = sender as BackgroundWorker;
             AppCore.AppInfo.ResetState();
-            AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+            AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
             foreach (KeyValuePair<string, Array> kvp in AppCore.AppInfo.Tables)
             {
                 if (AppCore.AppInfo.Cancelled)
@@ -1036,12 +1055,14 @@ namespace Transfer.Forms
                     ConflictDialog dlgq1 = new ConflictDialog(n.Path, n.Detail, false);
                     dlgq1.ShowDialog(this);
                     AppCore.AppInfo.ConflictPolicy = dlgq1.SelectedAction;
+                    dlgq1.Dispose();
                     AppCore.AppInfo.ConflictResolved.Set();
                     break;
                 case ProgressKind.AskTableConflict:
                     ConflictDialog dlgq2 = new ConflictDialog(n.Path, n.Detail, true);
                     dlgq2.ShowDialog(this);
                     AppCore.AppInfo.FallbackPolicy = dlgq2.SelectedAction;
+                    dlgq2.Dispose();
                     AppCore.AppInfo.ConflictResolved.Set();
                     break;
             }
@@ -1062,7 +1083,7 @@ namespace Transfer.Forms
             cancelButton.Text = "Finish";
             conversionDone = true;
             AppCore.AppSettings.SendUsagePing("conversion-complete");
-            AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+            AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
             if (AppCore.AppSettings.Silent)
                 Application.Exit();
             if (AppCore.AppSettings.Batch)

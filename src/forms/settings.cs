@@ -573,7 +573,7 @@ namespace Converter.Config {
 
                     if( larg.StartsWith("-crlf=") ) {
                         this.RemoveCrlfMode = 2;
-                        this.CustomCrlf = larg.Substring(6);
+                        this.CustomCrlf = arg.Substring(6);
                     }
 
                     if( larg.StartsWith("-skipdel=") )
@@ -1085,7 +1085,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem BodyItem() {
-            ListViewItem lvi = new ListViewItem("-body="+BoolTextExtensions2.ToBitString(this.FileBody));
+            ListViewItem lvi = new ListViewItem("-info="+BoolTextExtensions2.ToBitString(this.FileBody));
             lvi.Checked = true;
             return lvi;
         }
@@ -1326,7 +1326,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem DeletionMarkItem() {
-            ListViewItem lvi = new ListViewItem("-delmark="+BoolTextExtensions2.ToBitString(this.DeletionMark));
+            ListViewItem lvi = new ListViewItem("-deletionmark="+BoolTextExtensions2.ToBitString(this.DeletionMark));
             lvi.Checked = true;
             return lvi;
         }
@@ -1468,7 +1468,7 @@ namespace Converter.Config {
         }
         
         public virtual ListViewItem LogFileItem() {
-            ListViewItem lvi = new ListViewItem( this.LogFile==null ? ";-logFile=" : "-logFile="+this.LogFile );
+            ListViewItem lvi = new ListViewItem( this.LogFile==null ? ";-log=" : "-log="+this.LogFile );
             lvi.Checked = true;
             return lvi;
         }

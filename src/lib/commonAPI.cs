@@ -62,7 +62,7 @@ namespace Converters {
                     var worker = o as BackgroundWorker;
 
                     bc.AppCore.AppInfo.ResetState();
-                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
 
                     bool succeeded;
 
@@ -180,7 +180,8 @@ namespace Converters {
                     }
 
                     bc.AppCore.AppInfo.Cancelled = false;
-                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd hh:mm:ss"));
+                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
+                    backgroundWorker = null;
 
                     if (conversionComplete != null) {
                         conversionComplete(this.outputFiles.ToArray());

@@ -10,13 +10,21 @@ namespace Csv2Xls.Tests
         public void ConvertsInTheBackgroundWithItsCallbacks()
         {
             string output = Out();
-            var run = Convert(Csv("a.csv", "a,b", "1,2"), Csv("b.csv", "c,d", "3,4"), "-output=" + output);
+            var api = new Converters.csv2xlsAPI();
+            string[] parameters = { Csv("a.csv", "a,b", "1,2"), Csv("b.csv", "c,d", "3,4"), "-output=" + output };
+            var run = Convert(api, parameters);
             Assert.Equal(1, run.Started);
             Assert.Equal(new[] { Path.Combine(output, "a.xls"), Path.Combine(output, "b.xls") }, run.Outputs);
             Assert.True(run.Outputs.All(File.Exists));
             Assert.Equal(100, run.Progress.Last());
             Assert.Contains(run.Progress, percent => percent > 0 && percent < 100);
             Assert.Empty(run.Failures);
+
+            // the same API converts again once the first conversion has completed
+            Csv("a.csv", "a,b", "5,6");
+            run = Convert(api, parameters);
+            Assert.Equal(1, run.Started);
+            Assert.Equal(5.0, Read(Path.Combine(output, "a.xls")).GetSheet("a").GetRow(1).GetCell(0).NumericCellValue);
         }
 
         [Theory]

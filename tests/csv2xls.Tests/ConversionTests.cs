@@ -10,7 +10,7 @@ namespace Csv2Xls.Tests
     {
         private string Sample()
         {
-            return Csv("a.csv", "name;2023;date", "apple;3;2024-01-15", "\"pear;green\";4.5;2024-02-01");
+            return Csv("a.csv", "name;2023;date;note", "apple;3;2024-01-15;\"say \"\"hi\"\";ok\"", "\"pear;green\";4.5;2024-02-01;2024-13-45");
         }
 
         [Theory]
@@ -29,6 +29,17 @@ namespace Csv2Xls.Tests
             Assert.Equal(new DateTime(2024, 1, 15), date.DateCellValue);
             Assert.Equal("pear;green", sheet.GetRow(2).GetCell(0).StringCellValue);
             Assert.Equal(4.5, sheet.GetRow(2).GetCell(1).NumericCellValue);
+            Assert.Equal("say \"hi\";ok", sheet.GetRow(1).GetCell(3).StringCellValue);
+            Assert.Equal("2024-13-45", sheet.GetRow(2).GetCell(3).StringCellValue);
+        }
+
+        [Fact]
+        public void AnOutputThatCannotBeSavedIsNotListed()
+        {
+            Directory.CreateDirectory(Path.Combine(Out(), "a.xls.tmp"));
+            var run = Convert(Sample(), "-output=" + Path.Combine(Dir, "out"), "-fields=;");
+            Assert.Empty(run.Outputs);
+            Assert.False(File.Exists(Path.Combine(Dir, "out", "a.xls")));
         }
 
         [Fact]

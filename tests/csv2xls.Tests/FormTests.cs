@@ -140,7 +140,7 @@ namespace Csv2Xls.Tests
         public void ExpertModeIniConvertsTheSameWay()
         {
             string a = Csv("a.csv", "a");
-            string[] parameters = { a, "-output=" + Out(), "-type=xlsx", "-fields=;", "-date=yyyy-mm-dd", "-sheet=Data", "-startrow=2", "-coltypes=2=C", "-files=unique", "-batch" };
+            string[] parameters = { a, "-output=" + Out(), "-type=xlsx", "-fields=;", "-date=yyyy-mm-dd", "-sheet=Data", "-startrow=2", "-coltypes=2=C", "-files=unique", "-info=1", "-deletionmark=1", "-log=" + Path.Combine(Dir, "log.txt"), "-batch" };
             AppCore.AppSettings.ParseArguments(parameters);
             var tree = new TreeView { CheckBoxes = true };
             tree.Nodes.Add(a).Checked = true;
@@ -166,6 +166,9 @@ namespace Csv2Xls.Tests
             Assert.Equal(2, after.StartRow);
             Assert.Equal(new[] { "2=C" }, after.ColumnTypes);
             Assert.Equal(ConflictAction.uniqueType, after.OverwriteFile);
+            Assert.True(after.FileBody);
+            Assert.True(after.DeletionMark);
+            Assert.Equal(before.LogFile, after.LogFile);
             Assert.True(after.Batch);
             Assert.False(after.Silent);
         }

@@ -83,8 +83,12 @@ namespace Csv2Xls.Tests
         // converts through the public API as a caller of csv2xls.exe does
         protected static ApiRun Convert(params string[] parameters)
         {
+            return Convert(new Converters.csv2xlsAPI(), parameters);
+        }
+
+        protected static ApiRun Convert(Converters.csv2xlsAPI api, string[] parameters)
+        {
             var run = new ApiRun();
-            var api = new Converters.csv2xlsAPI();
             api.conversionProgress = percent => run.Progress.Add(percent);
             api.conversionDidFail = code => run.Failures.Add(code);
             api.conversionComplete = files => run.Outputs = files;

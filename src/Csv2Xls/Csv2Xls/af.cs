@@ -178,7 +178,7 @@ namespace Conversion
                 }
                 if (fileResult == 0)
                 {
-                    worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)11, 0, OutputFile, ""));
+                    worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)15, 0, SkippedFile, ""));
                     return true;
                 }
                 worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)0, 0, SourceFile, OutputFile));
@@ -277,6 +277,7 @@ namespace Conversion
                         }
                     case Options.ConflictAction.skipType:
                         {
+                            SkippedFile = OutputFile;
                             return 0;
                         }
                     case Options.ConflictAction.uniqueType:

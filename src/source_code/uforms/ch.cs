@@ -270,38 +270,40 @@ namespace App.Forms.Editor
             try
             {
                 System.Text.Encoding encoding = new System.Text.UTF8Encoding(false);
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(path, false, encoding);
-                writer.AutoFlush = true;
-                writer.WriteLine("; This file was created by " + bc.AppCore.AppInfo.GetConverterName());
-                writer.WriteLine("; you can use it as " + bc.AppCore.AppInfo.GetProductCode() + ".exe @" + path);
-                writer.WriteLine("");
-                string line;
-                foreach (ListViewItem item in paramList.Items)
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter(path, false, encoding))
                 {
-                    if (item.Checked)
+                    writer.AutoFlush = true;
+                    writer.WriteLine("; This file was created by " + bc.AppCore.AppInfo.GetConverterName());
+                    writer.WriteLine("; you can use it as " + bc.AppCore.AppInfo.GetProductCode() + ".exe @" + path);
+                    writer.WriteLine("");
+                    string line;
+                    foreach (ListViewItem item in paramList.Items)
                     {
-                        line = item.Text;
-                        if (line.StartsWith(";"))
+                        if (item.Checked)
                         {
-                            writer.WriteLine("");
-                        }
-                        writer.WriteLine(line);
-                        if (line.StartsWith(";"))
-                        {
-                            writer.WriteLine("");
+                            line = item.Text;
+                            if (line.StartsWith(";"))
+                            {
+                                writer.WriteLine("");
+                            }
+                            writer.WriteLine(line);
+                            if (line.StartsWith(";"))
+                            {
+                                writer.WriteLine("");
+                            }
                         }
                     }
+                    if (((keyCheck.Checked) && (bc.AppCore.AppSettings.Key != null)) && (bc.AppCore.AppSettings.Key.Length > 0))
+                    {
+                        writer.WriteLine("");
+                        writer.WriteLine("; Thank you for support!");
+                        writer.WriteLine("");
+                        writer.WriteLine("-key=" + bc.AppCore.AppSettings.Key);
+                        writer.WriteLine("");
+                    }
+                    writer.Flush();
+                    writer.Close();
                 }
-                if (((keyCheck.Checked) && (bc.AppCore.AppSettings.Key != null)) && (bc.AppCore.AppSettings.Key.Length > 0))
-                {
-                    writer.WriteLine("");
-                    writer.WriteLine("; Thank you for support!");
-                    writer.WriteLine("");
-                    writer.WriteLine("-key=" + bc.AppCore.AppSettings.Key);
-                    writer.WriteLine("");
-                }
-                writer.Flush();
-                writer.Close();
             }
             catch (Exception)
             {
@@ -348,11 +350,13 @@ namespace App.Forms.Editor
                     iniArg = ("\"" + iniArg) + "\"";
                 }
                 System.Text.Encoding encoding = new System.Text.UTF8Encoding(false);
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(batPath, false, encoding);
-                writer.AutoFlush = true;
-                writer.WriteLine((exePath + " @") + iniArg);
-                writer.Flush();
-                writer.Close();
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter(batPath, false, encoding))
+                {
+                    writer.AutoFlush = true;
+                    writer.WriteLine((exePath + " @") + iniArg);
+                    writer.Flush();
+                    writer.Close();
+                }
             }
             catch (Exception)
             {
