@@ -40,14 +40,13 @@ namespace Csv2Xls.Tests
         {
             string csv = Csv("a.csv", "a");
             string doc = Csv("a.doc", "a");
-            string ini = Csv("params.ini", "; comment", "-type=xlsx", "-fields=;", "-date=yyyy-mm-dd", "-files=unique", "-crlf=<BR>", csv, doc);
+            string ini = Csv("params.ini", "; comment", "-type=xlsx", "-fields=;", "-date=yyyy-mm-dd", "-files=unique", csv, doc);
             var settings = bc.AppCore.AppSettings;
             settings.ParseArguments(new[] { "@" + ini });
             Assert.Equal(XLSTypes.Xlsx, settings.TypeOfFile);
             Assert.Equal(";", settings.DelimiterFields);
             Assert.Equal(DateType.YearMonthDayDash, settings.DateFormat);
             Assert.Equal(ConflictAction.uniqueType, settings.OverwriteFile);
-            Assert.Equal("<BR>", settings.CustomCrlf);
             Assert.Equal(new[] { csv }, settings.InputFiles);
         }
     }

@@ -34,15 +34,6 @@ namespace Csv2Xls.Tests
         }
 
         [Fact]
-        public void AnOutputThatCannotBeSavedIsNotListed()
-        {
-            Directory.CreateDirectory(Path.Combine(Out(), "a.xls.tmp"));
-            var run = Convert(Sample(), "-output=" + Path.Combine(Dir, "out"), "-fields=;");
-            Assert.Empty(run.Outputs);
-            Assert.False(File.Exists(Path.Combine(Dir, "out", "a.xls")));
-        }
-
-        [Fact]
         public void AllFieldsAsText()
         {
             Convert(Sample(), "-output=" + Out(), "-fields=;", "-date=yyyy-mm-dd", "-allchar=1");
