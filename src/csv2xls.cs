@@ -186,7 +186,7 @@ namespace CsvToXls {
 			try{
 				this.workbook.ff(this.OutputFile,true);
             } catch(ae.cn){
-				worker.ReportProgress(0,new ProgressArgs(ProgressKind.Error,0,workbook.hf(),""));
+				worker.ReportProgress(0,new ProgressArgs(ProgressKind.SaveFailed,0,workbook.hf(),""));
 				saved=false;
 			}
 			this.currentSheet=null;
@@ -354,7 +354,7 @@ namespace CsvToXls {
                 }
             } catch (ae.cn) {
                 this.Cancelled = true;
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Error, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Notice, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
             }
             if (!this.SaveWorkbook(callback))
                 return false;

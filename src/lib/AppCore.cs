@@ -34,6 +34,7 @@ namespace au {
         TableFinished = 5,
         OpenFailed = 5,
         TableSkipped = 6,
+        SaveFailed = 6,
         ProgressReset = 7,
         Started = 7,
         ProgressStep = 8,

@@ -36,6 +36,7 @@ namespace Converters {
                 return 0;
             }
 
+            bc.AppCore.AppSettings.InputFiles.Clear();
             bc.AppCore.AppSettings.ParseArguments(parameters);
 
             if (bc.AppCore.AppSettings.OverwriteFile != Options.ConflictAction.askType
@@ -50,6 +51,7 @@ namespace Converters {
                 }
 
                 bc.AppCore.AppInfo.Tables.Clear();
+                outputFiles.Clear();
 
                 foreach (var input in bc.AppCore.AppSettings.InputFiles) {
                     bc.AppCore.AppInfo.Tables.Add(input, null);

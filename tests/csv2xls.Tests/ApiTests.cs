@@ -20,11 +20,12 @@ namespace Csv2Xls.Tests
             Assert.Contains(run.Progress, percent => percent > 0 && percent < 100);
             Assert.Empty(run.Failures);
 
-            // the same API converts again once the first conversion has completed
-            Csv("a.csv", "a,b", "5,6");
-            run = Convert(api, parameters);
+            // the same API converts again once the first conversion has completed, only what it is given
+            Csv("b.csv", "c,d", "5,6");
+            run = Convert(api, new[] { parameters[1], "-output=" + output });
             Assert.Equal(1, run.Started);
-            Assert.Equal(5.0, Read(Path.Combine(output, "a.xls")).GetSheet("a").GetRow(1).GetCell(0).NumericCellValue);
+            Assert.Equal(new[] { Path.Combine(output, "b.xls") }, run.Outputs);
+            Assert.Equal(5.0, Read(Path.Combine(output, "b.xls")).GetSheet("b").GetRow(1).GetCell(0).NumericCellValue);
         }
 
         [Theory]

@@ -112,5 +112,18 @@ namespace Csv2Xls.Tests
             Assert.Contains(30, run.Failures);
             Assert.Contains("Cannot open: missing.csv", File.ReadAllText(log));
         }
+
+        [Fact]
+        public void WriteAndSaveFailuresAreLoggedAsFailures()
+        {
+            string log = Path.Combine(Dir, "log.txt");
+            Convert(Csv("w.csv", string.Join(";", Enumerable.Repeat("x", 300))), "-output=" + Out(), "-fields=;", "-type=xls", "-log=" + log);
+            Assert.Contains("1 __ Invalid column index (256)", File.ReadAllText(log));
+            // a folder where the output file goes: the save fails
+            Directory.CreateDirectory(Path.Combine(Dir, "out", "a.xls"));
+            var run = Convert(Sample(), "-output=" + Out(), "-fields=;", "-type=xls", "-log=" + log);
+            Assert.Contains(60, run.Failures);
+            Assert.DoesNotContain("bytes", File.ReadAllText(log).Split(new[] { "Cancelled!" }, StringSplitOptions.None)[1]);
+        }
     }
 }
