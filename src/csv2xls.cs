@@ -344,6 +344,8 @@ namespace CsvToXls {
                     this.rowIndex++;
                     this.RecordCount++;
                 }
+                if (this.currentSheet==null)
+                    this.PrepareSheet(part,callback);
                 if (AppCore.AppSettings.ColumnWidths!=null && this.currentSheet!=null){
                     for (int i=0;i<Math.Min(AppCore.AppSettings.ColumnWidths.Count(),this.currentSheet.tm());i++){
                         var dblV=0.0;

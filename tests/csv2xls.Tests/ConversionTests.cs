@@ -54,6 +54,13 @@ namespace Csv2Xls.Tests
         }
 
         [Fact]
+        public void AnEmptySourceGivesAnEmptySheet()
+        {
+            Convert(Csv("e.csv"), "-output=" + Out(), "-type=xlsx");
+            Assert.Equal("e", Read(Path.Combine(Dir, "out", "e.xlsx")).GetSheetName(0));
+        }
+
+        [Fact]
         public void RowsPastTheLimitGoOnIntoTheNextSheet()
         {
             Csv("big.csv", Enumerable.Range(0, 65540).Select(i => i.ToString()).ToArray());
