@@ -8,7 +8,6 @@ namespace CsvToXls {
     using c;
     using ae;
     using bc;
-    using au;
     using Progress;
     using Options;
 
@@ -61,7 +60,7 @@ namespace CsvToXls {
 		}
         public override bool OnSourceOpenFailed(BackgroundWorker callback) {
             try {
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Opening, 0, SourceFile, ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Loading, 0, SourceFile, ""));
                 var encoding = AppCore.AppSettings.GetEncodingByCodePage(AppCore.AppSettings.SourceCharset);
                 this.reader = new StreamReader(this.SourceFile, encoding);
             } catch (Exception) {
@@ -86,7 +85,7 @@ namespace CsvToXls {
 				}
 				this.workbook.gu(az.EncodingHelper.Credit,az.EncodingHelper.ConfigToken);
 				if (System.IO.File.Exists(OutputFile)){
-					callback.ReportProgress(0,new ProgressArgs(ProgressKind.Opening,0,OutputFile,""));
+					callback.ReportProgress(0,new ProgressArgs(ProgressKind.Loading,0,OutputFile,""));
 					try{
 						if (IntPtr.Size == 4)
 							this.workbook.ez(OutputFile, System.IO.Path.GetTempFileName());
@@ -140,7 +139,7 @@ namespace CsvToXls {
 					if (sheet.vz()==strTemp){
 						FallbackPolicy = AppCore.AppSettings.OverwriteTable;
                         if (FallbackPolicy==ConflictAction.askType){
-							worker.ReportProgress(0,new ProgressArgs(ProgressKind.AskOverwrite,0,SourceFile,strTemp));
+							worker.ReportProgress(0,new ProgressArgs(ProgressKind.AskTableConflict,0,SourceFile,strTemp));
 							this.ConflictResolved.WaitOne();
 						}
                         switch (FallbackPolicy){
@@ -231,9 +230,9 @@ namespace CsvToXls {
             var f = new FileInfo(this.SourceFile);
             var n = f.Length;
             this.Progress = 100;
-            callback.ReportProgress(0, new ProgressArgs(ProgressKind.Started, this.Progress, "", ""));
+            callback.ReportProgress(0, new ProgressArgs(ProgressKind.ProgressReset, this.Progress, "", ""));
             if (!this.OpenWorkbook(callback)) {
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.OpenFailed, 0, OutputFile, ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.OpenOrCreateFailed, 0, OutputFile, ""));
                 return false;
             }
             if (AppCore.AppSettings.SingleSheet != null)
@@ -262,7 +261,7 @@ namespace CsvToXls {
                             return false;
                         }
                         if (z==0){
-                            callback.ReportProgress(0, new ProgressArgs(ProgressKind.Skipped, 0, CurrentTable, ""));
+                            callback.ReportProgress(0, new ProgressArgs(ProgressKind.SkippedTable, 0, CurrentTable, ""));
                             return this.SaveWorkbook(callback);
                         }
                     }
@@ -274,7 +273,7 @@ namespace CsvToXls {
                     c += line.Length;
                     var iP = (int)(100*c/n);
                     if (lastPercent != iP){
-                        callback.ReportProgress(iP, new ProgressArgs(ProgressKind.Step, iP, "", ""));
+                        callback.ReportProgress(iP, new ProgressArgs(ProgressKind.ProgressStep, iP, "", ""));
                         lastPercent = iP;
                     }
 
@@ -356,12 +355,12 @@ namespace CsvToXls {
                 }
             } catch (ae.cn) {
                 this.Cancelled = true;
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Notice, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
             }
             if (!this.SaveWorkbook(callback))
                 return false;
             if (!this.Cancelled)
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Finished, 0, OutputFile, ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.OutputFile, 0, OutputFile, ""));
 			return true;
 		}
         private double ParseDate(string strDate){

@@ -120,7 +120,7 @@ namespace Conversion
             {
                 return true;
             }
-            worker.ReportProgress(2, new ProgressArgs((au.ProgressKind)3, 0, SourceFile, ""));
+            worker.ReportProgress(2, new ProgressArgs(ProgressKind.OpenFailed, 0, SourceFile, ""));
             return false;
         }
 
@@ -156,15 +156,15 @@ namespace Conversion
                     }
                     if (result == 0)
                     {
-                        worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)15, 0, SkippedFile, ""));
+                        worker.ReportProgress(0, new ProgressArgs(ProgressKind.Skipped, 0, SkippedFile, ""));
                     }
                     else
                     {
-                        worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)0, 0, SourceFile, OutputFile));
+                        worker.ReportProgress(0, new ProgressArgs(ProgressKind.StartConverting, 0, SourceFile, OutputFile));
                         StartTime = DateTime.Now;
                         if (ReportDone(worker))
                         {
-                            worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)11, 0, OutputFile, ""));
+                            worker.ReportProgress(0, new ProgressArgs(ProgressKind.Summary, 0, OutputFile, ""));
                         }
                     }
                 }
@@ -178,14 +178,14 @@ namespace Conversion
                 }
                 if (fileResult == 0)
                 {
-                    worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)15, 0, SkippedFile, ""));
+                    worker.ReportProgress(0, new ProgressArgs(ProgressKind.Skipped, 0, SkippedFile, ""));
                     return true;
                 }
-                worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)0, 0, SourceFile, OutputFile));
+                worker.ReportProgress(0, new ProgressArgs(ProgressKind.StartConverting, 0, SourceFile, OutputFile));
                 StartTime = DateTime.Now;
                 if (ConvertWhole(worker))
                 {
-                    worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)11, 0, OutputFile, ""));
+                    worker.ReportProgress(0, new ProgressArgs(ProgressKind.Summary, 0, OutputFile, ""));
                 }
             }
             return true;
@@ -266,7 +266,7 @@ namespace Conversion
                 ConflictPolicy = bc.AppCore.AppSettings.OverwriteFile;
                 if (ConflictPolicy == Options.ConflictAction.askType)
                 {
-                    worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)18, 0, SourceFile, OutputFile));
+                    worker.ReportProgress(0, new ProgressArgs(ProgressKind.AskFileConflict, 0, SourceFile, OutputFile));
                     ConflictResolved.WaitOne();
                 }
                 switch (ConflictPolicy)
@@ -304,7 +304,7 @@ namespace Conversion
                             }
                             catch (Exception)
                             {
-                                worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)4, 0, OutputFile, ""));
+                                worker.ReportProgress(0, new ProgressArgs(ProgressKind.RemoveFailed, 0, OutputFile, ""));
                                 break;
                             }
                         }
@@ -337,10 +337,10 @@ namespace Conversion
         public virtual bool ConvertWhole(BackgroundWorker worker)
         {
             Progress = 100;
-            worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)7, 100, "", ""));
+            worker.ReportProgress(0, new ProgressArgs(ProgressKind.ProgressReset, 100, "", ""));
             for (int step = 1; step <= 100; step++)
             {
-                worker.ReportProgress(step, new ProgressArgs((au.ProgressKind)8, step, "", ""));
+                worker.ReportProgress(step, new ProgressArgs(ProgressKind.ProgressStep, step, "", ""));
                 Thread.Sleep(10);
                 if (Cancelled)
                 {
@@ -349,14 +349,14 @@ namespace Conversion
             }
             if (!Cancelled)
             {
-                worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)10, 100, OutputFile, ""));
+                worker.ReportProgress(0, new ProgressArgs(ProgressKind.OutputFile, 100, OutputFile, ""));
             }
             return true;
         }
 
         public virtual bool ReportDone(BackgroundWorker worker)
         {
-            worker.ReportProgress(0, new ProgressArgs((au.ProgressKind)16, 100, OutputFile, ""));
+            worker.ReportProgress(0, new ProgressArgs(ProgressKind.TableSummary, 100, OutputFile, ""));
             return true;
         }
 

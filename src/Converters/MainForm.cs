@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using App.Forms;
 using App.Forms.Editor;
 using App.Registration;
-using au;
 using bc;
 using Converters.Properties;
 using Dbf;
@@ -1005,31 +1004,31 @@ namespace Transfer.Forms
             ProgressArgs n = (ProgressArgs)args.UserState;
             switch (n.Kind)
             {
-                case ProgressKind.Message:
+                case ProgressKind.StartConverting:
                     AppCore.AppInfo.LogStartConverting(this.logWindow, n.Path, n.Detail);
                     break;
-                case ProgressKind.SourceOpened:
+                case ProgressKind.Loading:
                     AppCore.AppInfo.LogLoading(this.logWindow, n.Path);
                     break;
-                case ProgressKind.SourceClosed:
+                case ProgressKind.OpenFailed:
                     AppCore.AppInfo.LogOpenFailed(this.logWindow, n.Path);
                     break;
-                case ProgressKind.TableStarted:
+                case ProgressKind.RemoveFailed:
                     AppCore.AppInfo.LogRemoveFailed(this.logWindow, n.Path);
                     break;
-                case ProgressKind.TableFinished:
+                case ProgressKind.OpenOrCreateFailed:
                     AppCore.AppInfo.LogOpenOrCreateFailed(this.logWindow, n.Path);
                     break;
-                case ProgressKind.TableSkipped:
+                case ProgressKind.SaveFailed:
                     AppCore.AppInfo.LogSaveFailed(this.logWindow, n.Path);
                     break;
-                case ProgressKind.Info:
+                case ProgressKind.Skipped:
                     AppCore.AppInfo.LogSkipped(this.logWindow, n.Path);
                     break;
                 case ProgressKind.OutputFile:
                     AppCore.AppInfo.AddListItemIfMissing(this.outputFiles, n.Path);
                     break;
-                case ProgressKind.RecordCount:
+                case ProgressKind.Table:
                     AppCore.AppInfo.LogTable(this.logWindow, n.Path);
                     break;
                 case ProgressKind.ProgressReset:
@@ -1041,14 +1040,14 @@ namespace Transfer.Forms
                 case ProgressKind.SheetProgressStep:
                     this.progressBar.Value = args.ProgressPercentage;
                     break;
-                case ProgressKind.FieldInfo:
+                case ProgressKind.SkippedTable:
                     AppCore.AppInfo.LogSkippedTable(this.logWindow, n.Path);
                     break;
-                case ProgressKind.Error:
-                case ProgressKind.SheetError:
+                case ProgressKind.Summary:
+                case ProgressKind.TableSummary:
                     AppCore.AppInfo.LogSummary(this.logWindow, n.Path);
                     break;
-                case ProgressKind.Notice:
+                case ProgressKind.Message:
                     AppCore.AppInfo.LogMessage(this.logWindow, n.Path);
                     break;
                 case ProgressKind.AskFileConflict:

@@ -4,12 +4,12 @@ namespace Progress
 {
     public class ProgressArgs
     {
-        public au.ProgressKind Kind;
+        public ProgressKind Kind;
         public int Value;
         public string Path;
         public string Detail;
 
-        public ProgressArgs(au.ProgressKind kind, int value, String path, string detail)
+        public ProgressArgs(ProgressKind kind, int value, String path, string detail)
         {
             Kind = kind;
             Value = value;

@@ -23,37 +23,6 @@ namespace Bootstrap {
         }
     }
 }
-namespace au {
-    public enum ProgressKind {
-        Message = 0,
-        SourceOpened = 1,
-        Opening = 1,
-        Notice = 2,
-        SourceClosed = 3,
-        TableStarted = 4,
-        TableFinished = 5,
-        OpenFailed = 5,
-        TableSkipped = 6,
-        SaveFailed = 6,
-        ProgressReset = 7,
-        Started = 7,
-        ProgressStep = 8,
-        Step = 8,
-        RecordCount = 9,
-        OutputFile = 10,
-        Finished = 10,
-        Error = 11,
-        SheetProgressReset = 12,
-        SheetProgressStep = 13,
-        FieldInfo = 14,
-        Skipped = 14,
-        Info = 15,
-        SheetError = 16,
-        AskTableConflict = 17,
-        AskOverwrite = 17,
-        AskFileConflict = 18,
-    }
-}
 namespace BoolTextExtensions {
     public static class BoolTextExtensions2 {
         public static string ToBitString(bool value) {

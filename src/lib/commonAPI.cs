@@ -102,69 +102,69 @@ namespace Converters {
                     switch (state.Kind) {
                         default:
                             break;
-                        case au.ProgressKind.Message:
+                        case Progress.ProgressKind.StartConverting:
                             bc.AppCore.AppInfo.LogStartConverting(logWindow, state.Path, state.Detail);
                             break;
-                        case au.ProgressKind.SourceOpened:
+                        case Progress.ProgressKind.Loading:
                             bc.AppCore.AppInfo.LogLoading(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.SourceClosed:
+                        case Progress.ProgressKind.OpenFailed:
                             bc.AppCore.AppInfo.LogOpenFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(30);
                             }
                             break;
-                        case au.ProgressKind.TableStarted:
+                        case Progress.ProgressKind.RemoveFailed:
                             bc.AppCore.AppInfo.LogRemoveFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(40);
                             }
                             break;
-                        case au.ProgressKind.TableFinished:
+                        case Progress.ProgressKind.OpenOrCreateFailed:
                             bc.AppCore.AppInfo.LogOpenOrCreateFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(50);
                             }
                             break;
-                        case au.ProgressKind.TableSkipped:
+                        case Progress.ProgressKind.SaveFailed:
                             bc.AppCore.AppInfo.LogSaveFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(60);
                             }
                             break;
-                        case au.ProgressKind.Info:
+                        case Progress.ProgressKind.Skipped:
                             bc.AppCore.AppInfo.LogSkipped(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.OutputFile:
+                        case Progress.ProgressKind.OutputFile:
                             if (outputFiles.IndexOf(bc.AppCore.AppInfo.OutputFile) < 0) {
                                 outputFiles.Add(bc.AppCore.AppInfo.OutputFile);
                             }
                             break;
-                        case au.ProgressKind.RecordCount:
+                        case Progress.ProgressKind.Table:
                             bc.AppCore.AppInfo.LogTable(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.ProgressReset:
-                        case au.ProgressKind.SheetProgressReset:
+                        case Progress.ProgressKind.ProgressReset:
+                        case Progress.ProgressKind.SheetProgressReset:
                             if (conversionProgress != null) {
                                 conversionProgress(0);
                             }
                             break;
-                        case au.ProgressKind.ProgressStep:
-                        case au.ProgressKind.SheetProgressStep:
+                        case Progress.ProgressKind.ProgressStep:
+                        case Progress.ProgressKind.SheetProgressStep:
                             if (conversionProgress != null) {
                                 conversionProgress(args.ProgressPercentage);
                             }
                             break;
-                        case au.ProgressKind.AskFileConflict:
+                        case Progress.ProgressKind.AskFileConflict:
                             break;
-                        case au.ProgressKind.FieldInfo:
+                        case Progress.ProgressKind.SkippedTable:
                             bc.AppCore.AppInfo.LogSkippedTable(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.Error:
-                        case au.ProgressKind.SheetError:
+                        case Progress.ProgressKind.Summary:
+                        case Progress.ProgressKind.TableSummary:
                             bc.AppCore.AppInfo.LogSummary(logWindow, state.Path);
                             break;
-                        case au.ProgressKind.Notice:
+                        case Progress.ProgressKind.Message:
                             bc.AppCore.AppInfo.LogMessage(logWindow, state.Path);
                             break;
                     }
