@@ -7,7 +7,7 @@ namespace CsvToXls {
     using System.IO;
     using c;
     using ae;
-    using bc;
+    using App;
     using Progress;
     using Options;
 
@@ -419,7 +419,7 @@ namespace Launcher {
 	using System.Windows.Forms;
 	using System.IO;
     using c;
-    using bc;
+    using App;
 
     static class Program
 	{

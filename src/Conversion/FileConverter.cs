@@ -61,31 +61,31 @@ namespace Conversion
             PendingInfo = null;
             IsPrepared = true;
 
-            if (bc.AppCore.AppSettings.DelimiterFields == "PIPE")
+            if (App.AppCore.AppSettings.DelimiterFields == "PIPE")
                 Separator = "|";
-            else if (bc.AppCore.AppSettings.DelimiterFields == "TAB")
+            else if (App.AppCore.AppSettings.DelimiterFields == "TAB")
             {
                 Separator = "\t";
             }
             else
             {
-                Separator = bc.AppCore.AppSettings.DelimiterFields;
+                Separator = App.AppCore.AppSettings.DelimiterFields;
             }
         }
 
         public void OpenOrderPage()
         {
-            System.Diagnostics.Process.Start(SiteUrl + "order/" + bc.AppCore.AppInfo.GetProductCode() + "/");
+            System.Diagnostics.Process.Start(SiteUrl + "order/" + App.AppCore.AppInfo.GetProductCode() + "/");
         }
 
         public void OpenProductPage()
         {
-            System.Diagnostics.Process.Start(SiteUrl + bc.AppCore.AppInfo.GetProductCode() + "/");
+            System.Diagnostics.Process.Start(SiteUrl + App.AppCore.AppInfo.GetProductCode() + "/");
         }
 
         public void OpenHelpPage()
         {
-            System.Diagnostics.Process.Start(SiteUrl + "winhelp/winhelp.php?product=" + bc.AppCore.AppInfo.GetProductCode());
+            System.Diagnostics.Process.Start(SiteUrl + "winhelp/winhelp.php?product=" + App.AppCore.AppInfo.GetProductCode());
         }
 
         public void OpenSupportPage()
@@ -222,7 +222,7 @@ namespace Conversion
 
         int ResolveOutputFile(string sourceFile, string table, BackgroundWorker worker)
         {
-            string outputPath = bc.AppCore.AppSettings.OutputFile;
+            string outputPath = App.AppCore.AppSettings.OutputFile;
             bool isDirectory = false;
             if (Directory.Exists(outputPath))
             {
@@ -230,8 +230,8 @@ namespace Conversion
             }
             if ((table != null) && (table.Length > 0))
             {
-                string tableFile = table + "." + bc.AppCore.AppSettings.PendingText;
-                if (bc.AppCore.AppSettings.SeparateFiles)
+                string tableFile = table + "." + App.AppCore.AppSettings.PendingText;
+                if (App.AppCore.AppSettings.SeparateFiles)
                 {
                     if (!isDirectory)
                     {
@@ -246,8 +246,8 @@ namespace Conversion
             }
             else
             {
-                string outputName = Path.ChangeExtension(Path.GetFileName(sourceFile), bc.AppCore.AppSettings.PendingText);
-                if (bc.AppCore.AppSettings.SeparateFiles)
+                string outputName = Path.ChangeExtension(Path.GetFileName(sourceFile), App.AppCore.AppSettings.PendingText);
+                if (App.AppCore.AppSettings.SeparateFiles)
                 {
                     if (!isDirectory)
                     {
@@ -263,7 +263,7 @@ namespace Conversion
             OutputFile = MapOutputPath(outputPath);
             if (File.Exists(OutputFile))
             {
-                ConflictPolicy = bc.AppCore.AppSettings.OverwriteFile;
+                ConflictPolicy = App.AppCore.AppSettings.OverwriteFile;
                 if (ConflictPolicy == Options.ConflictAction.askType)
                 {
                     worker.ReportProgress(0, new ProgressArgs(ProgressKind.AskFileConflict, 0, SourceFile, OutputFile));
@@ -362,11 +362,11 @@ namespace Conversion
 
         public void AppendToLog(String message)
         {
-            if (bc.AppCore.AppSettings.LogFile != null)
+            if (App.AppCore.AppSettings.LogFile != null)
             {
                 try
                 {
-                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(bc.AppCore.AppSettings.LogFile, true))
+                    using (System.IO.StreamWriter writer = new System.IO.StreamWriter(App.AppCore.AppSettings.LogFile, true))
                     {
                         writer.WriteLine(message);
                     }
@@ -526,7 +526,7 @@ namespace Conversion
             string result = "";
             string dateSeparator = "";
             int dateLength = 10;
-            switch (bc.AppCore.AppSettings.DateFormat)
+            switch (App.AppCore.AppSettings.DateFormat)
             {
                 case 0:
                 case 1:
@@ -555,7 +555,7 @@ namespace Conversion
                         break;
                     }
             }
-            switch (bc.AppCore.AppSettings.DateFormat)
+            switch (App.AppCore.AppSettings.DateFormat)
             {
                 case 0:
                 case 3:
@@ -591,13 +591,13 @@ namespace Conversion
             extra = null;
             int found = 0;
             IniFiles.IniFile ini = null;
-            if (File.Exists(bc.AppCore.AppSettings.IniFile))
+            if (File.Exists(App.AppCore.AppSettings.IniFile))
             {
-                ini = new IniFiles.IniFile(bc.AppCore.AppSettings.IniFile, Path.GetFileName(SourceFile));
+                ini = new IniFiles.IniFile(App.AppCore.AppSettings.IniFile, Path.GetFileName(SourceFile));
             }
-            else if (File.Exists(bc.AppCore.AppSettings.ColumnsPath))
+            else if (File.Exists(App.AppCore.AppSettings.ColumnsPath))
             {
-                ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ColumnsPath, SourceFile);
+                ini = new IniFiles.IniFile(App.AppCore.AppSettings.ColumnsPath, SourceFile);
             }
             if (ini == null)
             {
@@ -686,11 +686,11 @@ namespace Conversion
             {
                 return;
             }
-            if (!File.Exists(bc.AppCore.AppSettings.ColumnsPath))
+            if (!File.Exists(App.AppCore.AppSettings.ColumnsPath))
             {
                 return;
             }
-            IniFiles.IniFile ini = new IniFiles.IniFile(bc.AppCore.AppSettings.ColumnsPath, null);
+            IniFiles.IniFile ini = new IniFiles.IniFile(App.AppCore.AppSettings.ColumnsPath, null);
             ini.DeleteSection(section);
         }
 

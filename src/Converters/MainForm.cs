@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using App.Forms;
 using App.Forms.Editor;
 using App.Registration;
-using bc;
+using App;
 using Converters.Properties;
 using Dbf;
 using FieldExport;

@@ -25,7 +25,7 @@ namespace Dbf {
             var fieldName = "";
             var text = name;
 
-            if (text != null && bc.AppCore.AppSettings.UpperNames) {
+            if (text != null && App.AppCore.AppSettings.UpperNames) {
                 text = text.ToUpper();
             }
 
@@ -40,7 +40,7 @@ namespace Dbf {
             int length = fieldName.Length;
             int maxLength = 10;
 
-            if (bc.AppCore.AppSettings.TypeOfFile == 6) {
+            if (App.AppCore.AppSettings.TypeOfFile == 6) {
                 maxLength = 31;
             }
 

@@ -25,7 +25,7 @@ namespace App.Registration
 
         private void ShowStatus()
         {
-            string license = bc.AppCore.AppSettings.ValidateKey(bc.AppCore.AppSettings.Key);
+            string license = App.AppCore.AppSettings.ValidateKey(App.AppCore.AppSettings.Key);
             statusLabel.Text = license != null ? "Registered: " + license : "The program is not registered";
             removeButton.Enabled = license != null;
         }
@@ -33,27 +33,27 @@ namespace App.Registration
         private void RegisterButton_Click(object sender, EventArgs e)
         {
             string code = codeBox.Text.Trim();
-            if (bc.AppCore.AppSettings.ValidateKey(code) == null)
+            if (App.AppCore.AppSettings.ValidateKey(code) == null)
             {
                 statusLabel.Text = "Invalid registration code";
                 return;
             }
-            bc.AppCore.AppSettings.Key = code;
-            bc.AppCore.AppSettings.SaveKey(code);
+            App.AppCore.AppSettings.Key = code;
+            App.AppCore.AppSettings.SaveKey(code);
             codeBox.Text = "";
             ShowStatus();
         }
 
         private void RemoveButton_Click(object sender, EventArgs e)
         {
-            bc.AppCore.AppSettings.DeleteKey();
-            bc.AppCore.AppSettings.Key = null;
+            App.AppCore.AppSettings.DeleteKey();
+            App.AppCore.AppSettings.Key = null;
             ShowStatus();
         }
 
         private void OrderButton_Click(object sender, EventArgs e)
         {
-            bc.AppCore.AppInfo.OpenOrderPage();
+            App.AppCore.AppInfo.OpenOrderPage();
         }
 
         private void CloseButton_Click(object sender, EventArgs e)

@@ -1001,15 +1001,15 @@ namespace Converter.Config {
 
         public void SendUsagePing(string nErrMod) {
             if( nErrMod.Length>0 ) return;
-            string appName = bc.AppCore.AppInfo.GetProductCode();
-            string appVer  = bc.AppCore.AppInfo.GetVersion();
+            string appName = App.AppCore.AppInfo.GetProductCode();
+            string appVer  = App.AppCore.AppInfo.GetVersion();
             string osArch  = "";
             if( IntPtr.Size==8 ) osArch = "64bit";
             else if( IntPtr.Size==4 ) osArch = "32bit";
             WebBrowser wb = new WebBrowser();
             wb.AllowNavigation = true;
             wb.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnPingCompleted);
-            wb.Navigate( bc.AppCore.AppInfo.SiteUrl+"ping/"+appName+"/"+nErrMod+"/"+osArch+"/"+appVer+"/" );
+            wb.Navigate( App.AppCore.AppInfo.SiteUrl+"ping/"+appName+"/"+nErrMod+"/"+osArch+"/"+appVer+"/" );
         }
 
         void OnPingCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {

@@ -1,4 +1,4 @@
-namespace bc {
+namespace App {
     public static class AppCore {
         public static Converter.Config.ConversionSettings AppSettings;
         public static Conversion.FileConverter AppInfo;
@@ -18,8 +18,8 @@ namespace Bootstrap {
                 return;
             }
             initialized = true;
-            bc.AppCore.AppSettings = new CsvToXls.CsvToXlsSettings();
-            bc.AppCore.AppInfo = new CsvToXls.CsvToXlsWorker();
+            App.AppCore.AppSettings = new CsvToXls.CsvToXlsSettings();
+            App.AppCore.AppInfo = new CsvToXls.CsvToXlsWorker();
         }
     }
 }

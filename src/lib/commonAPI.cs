@@ -36,25 +36,25 @@ namespace Converters {
                 return 0;
             }
 
-            bc.AppCore.AppSettings.InputFiles.Clear();
-            bc.AppCore.AppSettings.ParseArguments(parameters);
+            App.AppCore.AppSettings.InputFiles.Clear();
+            App.AppCore.AppSettings.ParseArguments(parameters);
 
-            if (bc.AppCore.AppSettings.OverwriteFile != Options.ConflictAction.askType
-                && bc.AppCore.AppSettings.OverwriteTable != Options.ConflictAction.askType
-                && bc.AppCore.AppSettings.InputFiles.Count != 0
-                && bc.AppCore.AppSettings.OutputFile != null && bc.AppCore.AppSettings.OutputFile.Length != 0
+            if (App.AppCore.AppSettings.OverwriteFile != Options.ConflictAction.askType
+                && App.AppCore.AppSettings.OverwriteTable != Options.ConflictAction.askType
+                && App.AppCore.AppSettings.InputFiles.Count != 0
+                && App.AppCore.AppSettings.OutputFile != null && App.AppCore.AppSettings.OutputFile.Length != 0
             ) {
-                if (bc.AppCore.AppSettings.Key != null && bc.AppCore.AppSettings.Key.Length > 10 && bc.AppCore.AppSettings.Key.Substring(7, 1) == "=") {
-                    if (bc.AppCore.AppSettings.ValidateKey(bc.AppCore.AppSettings.Key) != null) {
-                        bc.AppCore.AppInfo.MaxRecords = uint.MaxValue;
+                if (App.AppCore.AppSettings.Key != null && App.AppCore.AppSettings.Key.Length > 10 && App.AppCore.AppSettings.Key.Substring(7, 1) == "=") {
+                    if (App.AppCore.AppSettings.ValidateKey(App.AppCore.AppSettings.Key) != null) {
+                        App.AppCore.AppInfo.MaxRecords = uint.MaxValue;
                     }
                 }
 
-                bc.AppCore.AppInfo.Tables.Clear();
+                App.AppCore.AppInfo.Tables.Clear();
                 outputFiles.Clear();
 
-                foreach (var input in bc.AppCore.AppSettings.InputFiles) {
-                    bc.AppCore.AppInfo.Tables.Add(input, null);
+                foreach (var input in App.AppCore.AppSettings.InputFiles) {
+                    App.AppCore.AppInfo.Tables.Add(input, null);
                 }
 
                 backgroundWorker = new BackgroundWorker();
@@ -63,26 +63,26 @@ namespace Converters {
                 backgroundWorker.DoWork += (o, args) => {
                     var worker = o as BackgroundWorker;
 
-                    bc.AppCore.AppInfo.ResetState();
-                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
+                    App.AppCore.AppInfo.ResetState();
+                    App.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
 
                     bool succeeded;
 
                     try {
-                        foreach (var value in bc.AppCore.AppInfo.Tables) {
-                            if (bc.AppCore.AppInfo.Cancelled) {
+                        foreach (var value in App.AppCore.AppInfo.Tables) {
+                            if (App.AppCore.AppInfo.Cancelled) {
                                 break;
                             }
 
                             System.Threading.Thread.Sleep(100);
 
-                            bc.AppCore.AppInfo.SourceFile = value.Key;
-                            bc.AppCore.AppInfo.SelectedTables = value.Value;
-                            bc.AppCore.AppInfo.CurrentTable = null;
+                            App.AppCore.AppInfo.SourceFile = value.Key;
+                            App.AppCore.AppInfo.SelectedTables = value.Value;
+                            App.AppCore.AppInfo.CurrentTable = null;
 
-                            if (bc.AppCore.AppInfo.CheckSourceExists(worker)) {
-                                succeeded = bc.AppCore.AppInfo.ConvertAll(worker);
-                                bc.AppCore.AppInfo.CloseSource();
+                            if (App.AppCore.AppInfo.CheckSourceExists(worker)) {
+                                succeeded = App.AppCore.AppInfo.ConvertAll(worker);
+                                App.AppCore.AppInfo.CloseSource();
 
                                 if (!succeeded) {
                                     break;
@@ -103,45 +103,45 @@ namespace Converters {
                         default:
                             break;
                         case Progress.ProgressKind.StartConverting:
-                            bc.AppCore.AppInfo.LogStartConverting(logWindow, state.Path, state.Detail);
+                            App.AppCore.AppInfo.LogStartConverting(logWindow, state.Path, state.Detail);
                             break;
                         case Progress.ProgressKind.Loading:
-                            bc.AppCore.AppInfo.LogLoading(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogLoading(logWindow, state.Path);
                             break;
                         case Progress.ProgressKind.OpenFailed:
-                            bc.AppCore.AppInfo.LogOpenFailed(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogOpenFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(30);
                             }
                             break;
                         case Progress.ProgressKind.RemoveFailed:
-                            bc.AppCore.AppInfo.LogRemoveFailed(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogRemoveFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(40);
                             }
                             break;
                         case Progress.ProgressKind.OpenOrCreateFailed:
-                            bc.AppCore.AppInfo.LogOpenOrCreateFailed(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogOpenOrCreateFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(50);
                             }
                             break;
                         case Progress.ProgressKind.SaveFailed:
-                            bc.AppCore.AppInfo.LogSaveFailed(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogSaveFailed(logWindow, state.Path);
                             if (conversionDidFail != null) {
                                 conversionDidFail(60);
                             }
                             break;
                         case Progress.ProgressKind.Skipped:
-                            bc.AppCore.AppInfo.LogSkipped(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogSkipped(logWindow, state.Path);
                             break;
                         case Progress.ProgressKind.OutputFile:
-                            if (outputFiles.IndexOf(bc.AppCore.AppInfo.OutputFile) < 0) {
-                                outputFiles.Add(bc.AppCore.AppInfo.OutputFile);
+                            if (outputFiles.IndexOf(App.AppCore.AppInfo.OutputFile) < 0) {
+                                outputFiles.Add(App.AppCore.AppInfo.OutputFile);
                             }
                             break;
                         case Progress.ProgressKind.Table:
-                            bc.AppCore.AppInfo.LogTable(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogTable(logWindow, state.Path);
                             break;
                         case Progress.ProgressKind.ProgressReset:
                         case Progress.ProgressKind.SheetProgressReset:
@@ -158,31 +158,31 @@ namespace Converters {
                         case Progress.ProgressKind.AskFileConflict:
                             break;
                         case Progress.ProgressKind.SkippedTable:
-                            bc.AppCore.AppInfo.LogSkippedTable(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogSkippedTable(logWindow, state.Path);
                             break;
                         case Progress.ProgressKind.Summary:
                         case Progress.ProgressKind.TableSummary:
-                            bc.AppCore.AppInfo.LogSummary(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogSummary(logWindow, state.Path);
                             break;
                         case Progress.ProgressKind.Message:
-                            bc.AppCore.AppInfo.LogMessage(logWindow, state.Path);
+                            App.AppCore.AppInfo.LogMessage(logWindow, state.Path);
                             break;
                     }
                 };
 
                 backgroundWorker.RunWorkerCompleted += (o, args) => {
-                    if (bc.AppCore.AppInfo.Cancelled) {
-                        bc.AppCore.AppInfo.LogCancelled(logWindow);
+                    if (App.AppCore.AppInfo.Cancelled) {
+                        App.AppCore.AppInfo.LogCancelled(logWindow);
                     } else {
-                        bc.AppCore.AppInfo.LogFinished(logWindow);
+                        App.AppCore.AppInfo.LogFinished(logWindow);
 
-                        if (!bc.AppCore.AppInfo.Cancelled && conversionProgress != null) {
+                        if (!App.AppCore.AppInfo.Cancelled && conversionProgress != null) {
                             conversionProgress(100);
                         }
                     }
 
-                    bc.AppCore.AppInfo.Cancelled = false;
-                    bc.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
+                    App.AppCore.AppInfo.Cancelled = false;
+                    App.AppCore.AppInfo.AppendToLog(DateTime.Now.ToString("\nyyyy.MM.dd HH:mm:ss"));
                     backgroundWorker = null;
 
                     if (conversionComplete != null) {
@@ -203,7 +203,7 @@ namespace Converters {
         }
 
         public void CancelConversion() {
-            bc.AppCore.AppInfo.Cancelled = true;
+            App.AppCore.AppInfo.Cancelled = true;
         }
     }
 }

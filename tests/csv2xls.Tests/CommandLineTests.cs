@@ -41,7 +41,7 @@ namespace Csv2Xls.Tests
             string csv = Csv("a.csv", "a");
             string doc = Csv("a.doc", "a");
             string ini = Csv("params.ini", "; comment", "-type=xlsx", "-fields=;", "-date=yyyy-mm-dd", "-files=unique", csv, doc);
-            var settings = bc.AppCore.AppSettings;
+            var settings = App.AppCore.AppSettings;
             settings.ParseArguments(new[] { "@" + ini });
             Assert.Equal(XLSTypes.Xlsx, settings.TypeOfFile);
             Assert.Equal(";", settings.DelimiterFields);

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using App.Forms;
 using App.Forms.Editor;
 using App.Registration;
-using bc;
+using App;
 using CsvToXls;
 using NPOI.SS.UserModel;
 using Options;

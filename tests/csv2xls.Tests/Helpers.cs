@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using bc;
+using App;
 using NPOI.SS.UserModel;
 using Xunit;
 

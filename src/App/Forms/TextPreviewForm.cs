@@ -28,7 +28,7 @@ namespace App.Forms
         public void SetFile(string path)
         {
             this.Text = path;
-            textBox.Text = File.ReadAllText(path, bc.AppCore.AppSettings.GetEncodingByCodePage(bc.AppCore.AppSettings.SourceCharset));
+            textBox.Text = File.ReadAllText(path, App.AppCore.AppSettings.GetEncodingByCodePage(App.AppCore.AppSettings.SourceCharset));
         }
     }
 }

@@ -92,8 +92,8 @@ namespace App.Forms.Editor
                     }
                 }
             }
-            paramList.Items.Add(bc.AppCore.AppSettings.CharsetInItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.PasswordItem());
+            paramList.Items.Add(App.AppCore.AppSettings.CharsetInItem());
+            paramList.Items.Add(App.AppCore.AppSettings.PasswordItem());
         }
 
         /// <summary>
@@ -102,12 +102,12 @@ namespace App.Forms.Editor
         public void AddOutputParameters()
         {
             paramList.Items.Add(CreateHeaderItem("; -- Output parameters -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.OutputItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.EmptySheetItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.SeparateItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.CharsetOutItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.FilesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.TablesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.OutputItem());
+            paramList.Items.Add(App.AppCore.AppSettings.EmptySheetItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SeparateItem());
+            paramList.Items.Add(App.AppCore.AppSettings.CharsetOutItem());
+            paramList.Items.Add(App.AppCore.AppSettings.FilesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.TablesItem());
         }
 
         /// <summary>
@@ -116,45 +116,45 @@ namespace App.Forms.Editor
         public void AddOptions()
         {
             paramList.Items.Add(CreateHeaderItem("; -- Options -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.HeaderItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.BodyItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.TypesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.RecordsItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.FieldsItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.EmptyDelimiterItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.QuotesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.AllInQuotesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.BeforeSlashItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.BeforeQuotesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.RemoveCrlfItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.SpacesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.CrlfItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.DateFormatItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.NullDateItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.LogicalItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.BlockSizeItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.DriverItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.SkipDeletedItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.RecallItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.RecordNumbersItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.DeletionMarkItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.CDataItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.BracketsItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.BackticksItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.FieldNamesNameItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.AddGoItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.DropTableItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.EmptyTableItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.EmptyQuotesTypeItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.FirstLineItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.AllCharacterItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.UpperNamesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.MemoCharacterItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.PrecisionItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.SpacingItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.SkipZeroesItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.MaxFileSizeItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.StartRowItem());
+            paramList.Items.Add(App.AppCore.AppSettings.HeaderItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BodyItem());
+            paramList.Items.Add(App.AppCore.AppSettings.TypesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.RecordsItem());
+            paramList.Items.Add(App.AppCore.AppSettings.FieldsItem());
+            paramList.Items.Add(App.AppCore.AppSettings.EmptyDelimiterItem());
+            paramList.Items.Add(App.AppCore.AppSettings.QuotesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.AllInQuotesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BeforeSlashItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BeforeQuotesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.RemoveCrlfItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SpacesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.CrlfItem());
+            paramList.Items.Add(App.AppCore.AppSettings.DateFormatItem());
+            paramList.Items.Add(App.AppCore.AppSettings.NullDateItem());
+            paramList.Items.Add(App.AppCore.AppSettings.LogicalItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BlockSizeItem());
+            paramList.Items.Add(App.AppCore.AppSettings.DriverItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SkipDeletedItem());
+            paramList.Items.Add(App.AppCore.AppSettings.RecallItem());
+            paramList.Items.Add(App.AppCore.AppSettings.RecordNumbersItem());
+            paramList.Items.Add(App.AppCore.AppSettings.DeletionMarkItem());
+            paramList.Items.Add(App.AppCore.AppSettings.CDataItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BracketsItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BackticksItem());
+            paramList.Items.Add(App.AppCore.AppSettings.FieldNamesNameItem());
+            paramList.Items.Add(App.AppCore.AppSettings.AddGoItem());
+            paramList.Items.Add(App.AppCore.AppSettings.DropTableItem());
+            paramList.Items.Add(App.AppCore.AppSettings.EmptyTableItem());
+            paramList.Items.Add(App.AppCore.AppSettings.EmptyQuotesTypeItem());
+            paramList.Items.Add(App.AppCore.AppSettings.FirstLineItem());
+            paramList.Items.Add(App.AppCore.AppSettings.AllCharacterItem());
+            paramList.Items.Add(App.AppCore.AppSettings.UpperNamesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.MemoCharacterItem());
+            paramList.Items.Add(App.AppCore.AppSettings.PrecisionItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SpacingItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SkipZeroesItem());
+            paramList.Items.Add(App.AppCore.AppSettings.MaxFileSizeItem());
+            paramList.Items.Add(App.AppCore.AppSettings.StartRowItem());
         }
 
         /// <summary>
@@ -163,11 +163,11 @@ namespace App.Forms.Editor
         public void AddWindowParameters()
         {
             paramList.Items.Add(CreateHeaderItem("; -- -batch displays the main window -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.BatchItem());
+            paramList.Items.Add(App.AppCore.AppSettings.BatchItem());
             paramList.Items.Add(CreateHeaderItem("; -- -silent hides the main window -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.SilentItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SilentItem());
             paramList.Items.Add(CreateHeaderItem("; -- provide a log file name if necessary -- "));
-            paramList.Items.Add(bc.AppCore.AppSettings.LogFileItem());
+            paramList.Items.Add(App.AppCore.AppSettings.LogFileItem());
         }
 
         /// <summary>
@@ -175,13 +175,13 @@ namespace App.Forms.Editor
         /// </summary>
         public void AddListParameters()
         {
-            paramList.Items.Add(bc.AppCore.AppSettings.ColumnWidthsItem());
-            paramList.Items.Add(bc.AppCore.AppSettings.ColumnTypesItem());
-            foreach (string ct in bc.AppCore.AppSettings.ExtraColumnTypes)
+            paramList.Items.Add(App.AppCore.AppSettings.ColumnWidthsItem());
+            paramList.Items.Add(App.AppCore.AppSettings.ColumnTypesItem());
+            foreach (string ct in App.AppCore.AppSettings.ExtraColumnTypes)
             {
                 paramList.Items.Add("-ct=" + ct);
             }
-            foreach (string byteValue in bc.AppCore.AppSettings.ByteColumns)
+            foreach (string byteValue in App.AppCore.AppSettings.ByteColumns)
             {
                 paramList.Items.Add("-byte=" + byteValue);
             }
@@ -199,7 +199,7 @@ namespace App.Forms.Editor
                     paramList.Items.RemoveAt(i);
                 }
             }
-            System.Collections.Generic.List<string> excluded = bc.AppCore.AppSettings.CreateEmptyNameList();
+            System.Collections.Generic.List<string> excluded = App.AppCore.AppSettings.CreateEmptyNameList();
             foreach (string prefix in excluded)
             {
                 foreach (ListViewItem item in paramList.Items)
@@ -222,7 +222,7 @@ namespace App.Forms.Editor
             AddListParameters();
             RemoveExcludedItems();
             UpdateCommandLine();
-            if (bc.AppCore.AppSettings.Key == null || bc.AppCore.AppSettings.Key.Length == 0)
+            if (App.AppCore.AppSettings.Key == null || App.AppCore.AppSettings.Key.Length == 0)
             {
                 keyCheck.Enabled = false;
             }
@@ -273,8 +273,8 @@ namespace App.Forms.Editor
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter(path, false, encoding))
                 {
                     writer.AutoFlush = true;
-                    writer.WriteLine("; This file was created by " + bc.AppCore.AppInfo.GetConverterName());
-                    writer.WriteLine("; you can use it as " + bc.AppCore.AppInfo.GetProductCode() + ".exe @" + path);
+                    writer.WriteLine("; This file was created by " + App.AppCore.AppInfo.GetConverterName());
+                    writer.WriteLine("; you can use it as " + App.AppCore.AppInfo.GetProductCode() + ".exe @" + path);
                     writer.WriteLine("");
                     string line;
                     foreach (ListViewItem item in paramList.Items)
@@ -293,12 +293,12 @@ namespace App.Forms.Editor
                             }
                         }
                     }
-                    if (((keyCheck.Checked) && (bc.AppCore.AppSettings.Key != null)) && (bc.AppCore.AppSettings.Key.Length > 0))
+                    if (((keyCheck.Checked) && (App.AppCore.AppSettings.Key != null)) && (App.AppCore.AppSettings.Key.Length > 0))
                     {
                         writer.WriteLine("");
                         writer.WriteLine("; Thank you for support!");
                         writer.WriteLine("");
-                        writer.WriteLine("-key=" + bc.AppCore.AppSettings.Key);
+                        writer.WriteLine("-key=" + App.AppCore.AppSettings.Key);
                         writer.WriteLine("");
                     }
                     writer.Flush();
@@ -405,9 +405,9 @@ namespace App.Forms.Editor
         private void CopyButton_Click(object sender, System.EventArgs e)
         {
             string text = "REM using INI files is more convenient because a command line is shorter" + Environment.NewLine + paramLine.Text;
-            if ((keyCheck.Checked) && ((bc.AppCore.AppSettings.Key != null) && (bc.AppCore.AppSettings.Key.Length > 0)))
+            if ((keyCheck.Checked) && ((App.AppCore.AppSettings.Key != null) && (App.AppCore.AppSettings.Key.Length > 0)))
             {
-                text = (text + " -key=") + bc.AppCore.AppSettings.Key;
+                text = (text + " -key=") + App.AppCore.AppSettings.Key;
             }
             text = text + Environment.NewLine;
             Clipboard.SetText(text);
