@@ -5,8 +5,7 @@ namespace CsvToXls {
     using System.ComponentModel;
     using System.Linq;
     using System.IO;
-    using c;
-    using ae;
+    using Spreadsheet;
     using App;
     using Progress;
     using Options;
@@ -37,8 +36,8 @@ namespace CsvToXls {
 	public class CsvToXlsWorker:FileConverter
 	{
 		private StreamReader reader;
-		private bk workbook;
-		private cr currentSheet;
+		private Workbook workbook;
+		private Sheet currentSheet;
 		private bool tempSheetAdded;
 		private int rowIndex;
 		private int maxRows;
@@ -77,10 +76,10 @@ namespace CsvToXls {
 		private bool OpenWorkbook(BackgroundWorker callback){
 			try{
 				if (AppCore.AppSettings.TypeOfFile==XLSTypes.Xls){
-					this.workbook = new d.bl();
+					this.workbook = new XlsWorkbook();
 					this.maxRows = 65535;
 				}else{
-					this.workbook = new e.bm();
+					this.workbook = new XlsxWorkbook();
 					this.maxRows = 1048572;
 				}
 				this.workbook.gu(az.EncodingHelper.Credit,az.EncodingHelper.ConfigToken);
@@ -88,10 +87,10 @@ namespace CsvToXls {
 					callback.ReportProgress(0,new ProgressArgs(ProgressKind.Loading,0,OutputFile,""));
 					try{
 						if (IntPtr.Size == 4)
-							this.workbook.ez(OutputFile, System.IO.Path.GetTempFileName());
+							this.workbook.LoadUsingTempFile(OutputFile, System.IO.Path.GetTempFileName());
 						else
-							this.workbook.ey(OutputFile);
-					}catch(ae.cn){
+							this.workbook.Load(OutputFile);
+					}catch(SpreadsheetException){
 						this.workbook = null;
 						return false;
 					}
@@ -113,9 +112,9 @@ namespace CsvToXls {
 				iNum++;
 				strNum=iNum.ToString();
 				sheetName=strFile+"."+strNum;
-				for (int i = 0; i < this.workbook.fs(); i++){
-					var sheet=this.workbook.fo(i);
-					if (sheet.vz()==sheetName){
+				for (int i = 0; i < this.workbook.SheetCount(); i++){
+					var sheet=this.workbook.GetSheet(i);
+					if (sheet.Name()==sheetName){
 						found=true;
 						break;
 					}
@@ -133,10 +132,10 @@ namespace CsvToXls {
 			currentSheet=null;
 			tempSheetAdded=false;
 			rowIndex=0;
-			if (this.workbook.fs()>0){
-				for(int i=0;i<this.workbook.fs();i++){
-					var sheet=this.workbook.fo(i);
-					if (sheet.vz()==strTemp){
+			if (this.workbook.SheetCount()>0){
+				for(int i=0;i<this.workbook.SheetCount();i++){
+					var sheet=this.workbook.GetSheet(i);
+					if (sheet.Name()==strTemp){
 						FallbackPolicy = AppCore.AppSettings.OverwriteTable;
                         if (FallbackPolicy==ConflictAction.askType){
 							worker.ReportProgress(0,new ProgressArgs(ProgressKind.AskTableConflict,0,SourceFile,strTemp));
@@ -145,15 +144,15 @@ namespace CsvToXls {
                         switch (FallbackPolicy){
 							default:
 							case ConflictAction.overwriteType:
-								if(this.workbook.fs()==1){
-									this.workbook.fk("$$$temp$$$");
+								if(this.workbook.SheetCount()==1){
+									this.workbook.AddSheet("$$$temp$$$");
 									this.tempSheetAdded=true;
 								}
-								this.workbook.fr(i);
+								this.workbook.DeleteSheet(i);
 								break;
 							case ConflictAction.useType:
 								this.currentSheet=sheet;
-								this.rowIndex=this.currentSheet.tk();
+								this.rowIndex=this.currentSheet.FirstFreeRow();
 								break;
 							case ConflictAction.skipType:
 								return 0;
@@ -168,12 +167,12 @@ namespace CsvToXls {
 				}
 			}
 			if (this.currentSheet==null)
-				this.currentSheet=this.workbook.fk(strTemp);
+				this.currentSheet=this.workbook.AddSheet(strTemp);
 			if (this.tempSheetAdded){
-				for(int i=0;i<this.workbook.fs();i++){
-					var sheet=this.workbook.fo(i);
-					if (sheet.vz()=="$$$temp$$$"){
-						this.workbook.fr(i);
+				for(int i=0;i<this.workbook.SheetCount();i++){
+					var sheet=this.workbook.GetSheet(i);
+					if (sheet.Name()=="$$$temp$$$"){
+						this.workbook.DeleteSheet(i);
 						break;
 					}
 				}
@@ -183,9 +182,9 @@ namespace CsvToXls {
 		private bool SaveWorkbook(BackgroundWorker worker){
 			var saved=true;
 			try{
-				this.workbook.ff(this.OutputFile,true);
-            } catch(ae.cn){
-				worker.ReportProgress(0,new ProgressArgs(ProgressKind.SaveFailed,0,workbook.hf(),""));
+				this.workbook.Save(this.OutputFile,true);
+            } catch(SpreadsheetException){
+				worker.ReportProgress(0,new ProgressArgs(ProgressKind.SaveFailed,0,workbook.ErrorMessage(),""));
 				saved=false;
 			}
 			this.currentSheet=null;
@@ -237,8 +236,8 @@ namespace CsvToXls {
             }
             if (AppCore.AppSettings.SingleSheet != null)
                 CurrentTable = AppCore.AppSettings.SingleSheet;
-            var fmt = this.workbook.ft();
-            fmt.lz(bo.ShortDate);
+            var fmt = this.workbook.AddFormat();
+            fmt.SetNumberFormat(NumberFormat.ShortDate);
             long c = 0;
             string line;
             int numCell=0;
@@ -286,7 +285,7 @@ namespace CsvToXls {
                                 if (((l == 10 && AppCore.AppSettings.DateFormat < DateType.YearMonthDay) || ((l == 8 && AppCore.AppSettings.DateFormat == DateType.YearMonthDay))) && (field.Replace(".", "").Replace("-", "").Replace("/", "")).Length == 8 && field.Replace(".", "").Replace("-", "").Replace("/", "").All(char.IsDigit)) {
                                     var dateValue = ParseDate(field);
                                     if (dateValue > 0) {
-                                        this.currentSheet.qi(this.rowIndex, col, dateValue, fmt);
+                                        this.currentSheet.WriteNumber(this.rowIndex, col, dateValue, fmt);
                                         col++;
                                         continue;
                                     }
@@ -316,13 +315,13 @@ namespace CsvToXls {
                                 if (asNumber){
                                     double dbl = 0;
                                     if (this.TryParseNumber(field, out dbl))
-                                        this.currentSheet.qh(this.rowIndex, col, dbl);
+                                        this.currentSheet.WriteNumber(this.rowIndex, col, dbl);
                                     col++;
                                     continue;
 
                                 }
                                 if (asText){
-                                    this.currentSheet.qd(this.rowIndex, col, this.CleanText(field));
+                                    this.currentSheet.WriteText(this.rowIndex, col, this.CleanText(field));
                                     col++;
                                     continue;
 
@@ -330,14 +329,14 @@ namespace CsvToXls {
 
                                 double dblConv = 0;
                                 if (this.TryParseNumber(field, out dblConv))
-                                    this.currentSheet.qh(this.rowIndex, col, dblConv);
+                                    this.currentSheet.WriteNumber(this.rowIndex, col, dblConv);
                                 else
-                                    this.currentSheet.qd(this.rowIndex, col, this.CleanText(field));
+                                    this.currentSheet.WriteText(this.rowIndex, col, this.CleanText(field));
                                 col++;
                                 continue;
                             }
                         }
-                        this.currentSheet.qd(this.rowIndex, col, this.CleanText(field));
+                        this.currentSheet.WriteText(this.rowIndex, col, this.CleanText(field));
                         col++;
                     }
                     this.rowIndex++;
@@ -346,16 +345,16 @@ namespace CsvToXls {
                 if (this.currentSheet==null)
                     this.PrepareSheet(part,callback);
                 if (AppCore.AppSettings.ColumnWidths!=null && this.currentSheet!=null){
-                    for (int i=0;i<Math.Min(AppCore.AppSettings.ColumnWidths.Count(),this.currentSheet.tm());i++){
+                    for (int i=0;i<Math.Min(AppCore.AppSettings.ColumnWidths.Count(),this.currentSheet.ColumnCount());i++){
                         var dblV=0.0;
                         double.TryParse(AppCore.AppSettings.ColumnWidths[i],out dblV);
                         if (dblV > 0)
-                            this.currentSheet.ri(i,dblV);
+                            this.currentSheet.SetColumnWidth(i,dblV);
                     }
                 }
-            } catch (ae.cn) {
+            } catch (SpreadsheetException) {
                 this.Cancelled = true;
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, numCell.ToString() + " __ " + this.workbook.hf(), ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, numCell.ToString() + " __ " + this.workbook.ErrorMessage(), ""));
             }
             if (!this.SaveWorkbook(callback))
                 return false;
@@ -402,7 +401,7 @@ namespace CsvToXls {
 			int.TryParse(D_II, out D_iMonth);
 			int D_iYear;
 			int.TryParse(D_III, out D_iYear);
-            D = this.workbook.gf(D_iYear, D_iMonth, D_iDay, 0, 0, 0, 0);
+            D = this.workbook.DateToNumber(D_iYear, D_iMonth, D_iDay, 0, 0, 0, 0);
             return D;
         }
         private string CleanText(string field){
@@ -418,7 +417,7 @@ namespace Launcher {
 	using System.Linq;
 	using System.Windows.Forms;
 	using System.IO;
-    using c;
+    using Spreadsheet;
     using App;
 
     static class Program

@@ -1,28 +1,28 @@
 // Replacement for the outside spreadsheet library that CsvToXlsWorker (src/csv2xls.cs) writes through:
-// that library can't be had, so these are its callers' names and only the members they call,
-// with the real work handed to NPOI (HSSF for d.bl, XSSF for e.bm).
+// that library can't be had, so these are only the members its callers use, named by what they do,
+// with the real work handed to NPOI (HSSF for XlsWorkbook, XSSF for XlsxWorkbook).
 using System;
 using System.IO;
 using NPOI.SS.UserModel;
 
-namespace c {
+namespace Spreadsheet {
     /// <summary>A workbook</summary>
-    public abstract class bk {
+    public abstract class Workbook {
         protected IWorkbook book;
         private string lastError = "";
         private string licenseName;
         private string licenseKey;
 
         protected abstract IWorkbook Create();
-        protected abstract IWorkbook Load(Stream stream);
+        protected abstract IWorkbook Read(Stream stream);
 
-        protected bk() {
+        protected Workbook() {
             book = Create();
         }
 
-        internal ae.cn Fail(Exception ex) {
+        internal SpreadsheetException Fail(Exception ex) {
             lastError = ex.Message;
-            return new ae.cn(ex.Message, ex);
+            return new SpreadsheetException(ex.Message, ex);
         }
 
         /// <summary>The library's licence name and key: kept, unlocking nothing</summary>
@@ -32,10 +32,10 @@ namespace c {
         }
 
         /// <summary>Opens an existing workbook</summary>
-        public bool ey(string path) {
+        public bool Load(string path) {
             try {
                 using (var stream = new MemoryStream(File.ReadAllBytes(path)))
-                    book = Load(stream);
+                    book = Read(stream);
             } catch (Exception ex) {
                 throw Fail(ex);
             }
@@ -43,47 +43,47 @@ namespace c {
         }
 
         /// <summary>Opens an existing workbook through a temporary file</summary>
-        public bool ez(string path, string tempPath) {
+        public bool LoadUsingTempFile(string path, string tempPath) {
             try {
                 File.Copy(path, tempPath, true);
             } catch (Exception ex) {
                 throw Fail(ex);
             }
-            ey(tempPath);
+            Load(tempPath);
             File.Delete(tempPath);
             return true;
         }
 
-        public int fs() {
+        public int SheetCount() {
             return book.NumberOfSheets;
         }
 
-        public cr fo(int index) {
-            return new cr(this, book.GetSheetAt(index));
+        public Sheet GetSheet(int index) {
+            return new Sheet(this, book.GetSheetAt(index));
         }
 
         /// <summary>Adds a sheet</summary>
-        public cr fk(string name) {
+        public Sheet AddSheet(string name) {
             try {
-                return new cr(this, book.CreateSheet(name));
+                return new Sheet(this, book.CreateSheet(name));
             } catch (Exception ex) {
                 throw Fail(ex);
             }
         }
 
         /// <summary>Removes a sheet</summary>
-        public bool fr(int index) {
+        public bool DeleteSheet(int index) {
             book.RemoveSheetAt(index);
             return true;
         }
 
         /// <summary>A new cell format</summary>
-        public CellFormat ft() {
+        public CellFormat AddFormat() {
             return new CellFormat(book);
         }
 
         /// <summary>Saves the workbook</summary>
-        public bool ff(string path, bool useTempFile) {
+        public bool Save(string path, bool useTempFile) {
             try {
                 string target = useTempFile ? path + ".tmp" : path;
                 using (var stream = new FileStream(target, FileMode.Create, FileAccess.Write))
@@ -100,12 +100,12 @@ namespace c {
         }
 
         /// <summary>The last error's message</summary>
-        public string hf() {
+        public string ErrorMessage() {
             return lastError;
         }
 
         /// <summary>A date as an Excel serial number, 0 when it is no date</summary>
-        public double gf(int year, int month, int day, int hour, int minute, int second, int millisecond) {
+        public double DateToNumber(int year, int month, int day, int hour, int minute, int second, int millisecond) {
             try {
                 return DateUtil.GetExcelDate(new DateTime(year, month, day, hour, minute, second, millisecond));
             } catch (ArgumentException) {
@@ -115,27 +115,27 @@ namespace c {
     }
 
     /// <summary>A sheet</summary>
-    public class cr {
-        private readonly bk owner;
+    public class Sheet {
+        private readonly Workbook owner;
         private readonly ISheet sheet;
 
-        internal cr(bk owner, ISheet sheet) {
+        internal Sheet(Workbook owner, ISheet sheet) {
             this.owner = owner;
             this.sheet = sheet;
         }
 
         /// <summary>The sheet's name</summary>
-        public string vz() {
+        public string Name() {
             return sheet.SheetName;
         }
 
         /// <summary>The first free row</summary>
-        public int tk() {
+        public int FirstFreeRow() {
             return sheet.PhysicalNumberOfRows == 0 ? 0 : sheet.LastRowNum + 1;
         }
 
         /// <summary>The number of columns used</summary>
-        public int tm() {
+        public int ColumnCount() {
             int columns = 0;
             foreach (IRow row in sheet)
                 columns = Math.Max(columns, (int)row.LastCellNum);
@@ -148,7 +148,7 @@ namespace c {
         }
 
         /// <summary>Writes a number</summary>
-        public bool qh(int row, int col, double value) {
+        public bool WriteNumber(int row, int col, double value) {
             try {
                 Cell(row, col).SetCellValue(value);
             } catch (Exception ex) {
@@ -158,7 +158,7 @@ namespace c {
         }
 
         /// <summary>Writes a number shown with a format</summary>
-        public bool qi(int row, int col, double value, CellFormat format) {
+        public bool WriteNumber(int row, int col, double value, CellFormat format) {
             try {
                 ICell cell = Cell(row, col);
                 cell.SetCellValue(value);
@@ -170,7 +170,7 @@ namespace c {
         }
 
         /// <summary>Writes a text</summary>
-        public bool qd(int row, int col, string value) {
+        public bool WriteText(int row, int col, string value) {
             try {
                 Cell(row, col).SetCellValue(value);
             } catch (Exception ex) {
@@ -180,7 +180,7 @@ namespace c {
         }
 
         /// <summary>Sets a column's width in characters</summary>
-        public void ri(int col, double width) {
+        public void SetColumnWidth(int col, double width) {
             try {
                 sheet.SetColumnWidth(col, (int)(width * 256));
             } catch (Exception ex) {
@@ -200,48 +200,42 @@ namespace c {
         }
 
         /// <summary>Sets the number format</summary>
-        public void lz(bo numberFormat) {
-            if (numberFormat == bo.ShortDate)
+        public void SetNumberFormat(NumberFormat numberFormat) {
+            if (numberFormat == NumberFormat.ShortDate)
                 Style.DataFormat = book.CreateDataFormat().GetFormat("m/d/yy");
         }
     }
 
     /// <summary>Number formats</summary>
-    public enum bo {
+    public enum NumberFormat {
         ShortDate,
     }
-}
 
-namespace d {
     /// <summary>An XLS workbook</summary>
-    public class bl : c.bk {
-        protected override NPOI.SS.UserModel.IWorkbook Create() {
+    public class XlsWorkbook : Workbook {
+        protected override IWorkbook Create() {
             return new NPOI.HSSF.UserModel.HSSFWorkbook();
         }
 
-        protected override NPOI.SS.UserModel.IWorkbook Load(System.IO.Stream stream) {
+        protected override IWorkbook Read(Stream stream) {
             return new NPOI.HSSF.UserModel.HSSFWorkbook(stream);
         }
     }
-}
 
-namespace e {
     /// <summary>An XLSX workbook</summary>
-    public class bm : c.bk {
-        protected override NPOI.SS.UserModel.IWorkbook Create() {
+    public class XlsxWorkbook : Workbook {
+        protected override IWorkbook Create() {
             return new NPOI.XSSF.UserModel.XSSFWorkbook();
         }
 
-        protected override NPOI.SS.UserModel.IWorkbook Load(System.IO.Stream stream) {
+        protected override IWorkbook Read(Stream stream) {
             return new NPOI.XSSF.UserModel.XSSFWorkbook(stream);
         }
     }
-}
 
-namespace ae {
     /// <summary>The library's exception</summary>
-    public class cn : System.Exception {
-        public cn(string message, System.Exception inner) : base(message, inner) {
+    public class SpreadsheetException : Exception {
+        public SpreadsheetException(string message, Exception inner) : base(message, inner) {
         }
     }
 }
