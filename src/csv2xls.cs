@@ -15,20 +15,20 @@ namespace CsvToXls {
 		public CsvToXlsSettings()
 		{
 			this.SupportedExtensions = new List<string> { "csv", "txt" };
-			this.PendingText = "xls";
-			this.SpareText = "CSV files (*.csv)|*.csv|Text files (*.txt)|*.txt|";
-			this.ReservedText = "XLS files (*.xls)|*.xls|XLSX files (*.xlsx)|*.xlsx|";
+			this.OutputExtension = "xls";
+			this.InputFilter = "CSV files (*.csv)|*.csv|Text files (*.txt)|*.txt|";
+			this.OutputFilter = "XLS files (*.xls)|*.xls|XLSX files (*.xlsx)|*.xlsx|";
 		}
 		public override string ValidateKey(string key)
 		{
 			return this.CheckLicense(key, AppCore.AppInfo.GetProductCode(), 3, 1, 2, 0);
 		}
-		public override System.Windows.Forms.ListViewItem EmptySheetItem()
+		public override System.Windows.Forms.ListViewItem SheetItem()
 		{
 			if (this.SingleSheet == null || this.SingleSheet.Length == 0) return this.EmptyItem();
 			return new System.Windows.Forms.ListViewItem("-sheet=" + this.SingleSheet) { Checked = true };
 		}
-		public override System.Windows.Forms.ListViewItem EmptyTableItem()
+		public override System.Windows.Forms.ListViewItem TypeItem()
 		{
 			return new System.Windows.Forms.ListViewItem("-type=" + this.ExcelExtension()) { Checked = true };
 		}
@@ -57,7 +57,7 @@ namespace CsvToXls {
 			var lstPages = new List<string>();
 			return lstPages;
 		}
-        public override bool OnSourceOpenFailed(BackgroundWorker callback) {
+        public override bool OpenSource(BackgroundWorker callback) {
             try {
                 callback.ReportProgress(0, new ProgressArgs(ProgressKind.Loading, 0, SourceFile, ""));
                 var encoding = AppCore.AppSettings.GetEncodingByCodePage(AppCore.AppSettings.SourceCharset);
@@ -136,12 +136,12 @@ namespace CsvToXls {
 				for(int i=0;i<this.workbook.SheetCount();i++){
 					var sheet=this.workbook.GetSheet(i);
 					if (sheet.Name()==strTemp){
-						FallbackPolicy = AppCore.AppSettings.OverwriteTable;
-                        if (FallbackPolicy==ConflictAction.askType){
+						TableConflictPolicy = AppCore.AppSettings.OverwriteTable;
+                        if (TableConflictPolicy==ConflictAction.askType){
 							worker.ReportProgress(0,new ProgressArgs(ProgressKind.AskTableConflict,0,SourceFile,strTemp));
 							this.ConflictResolved.WaitOne();
 						}
-                        switch (FallbackPolicy){
+                        switch (TableConflictPolicy){
 							default:
 							case ConflictAction.overwriteType:
 								if(this.workbook.SheetCount()==1){

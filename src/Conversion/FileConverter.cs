@@ -22,8 +22,8 @@ namespace Conversion
         public string ReplacedFile;
         public bool IsPrepared;
         public AutoResetEvent ConflictResolved;
-        public Options.ConflictAction ConflictPolicy;
-        public Options.ConflictAction FallbackPolicy;
+        public Options.ConflictAction FileConflictPolicy;
+        public Options.ConflictAction TableConflictPolicy;
         public DateTime StartTime;
         public string Separator;
         public string PendingInfo;
@@ -116,7 +116,7 @@ namespace Conversion
 
         public bool CheckSourceExists(BackgroundWorker worker)
         {
-            if (File.Exists(SourceFile) && OnSourceOpenFailed(worker))
+            if (File.Exists(SourceFile) && OpenSource(worker))
             {
                 return true;
             }
@@ -162,7 +162,7 @@ namespace Conversion
                     {
                         worker.ReportProgress(0, new ProgressArgs(ProgressKind.StartConverting, 0, SourceFile, OutputFile));
                         StartTime = DateTime.Now;
-                        if (ReportDone(worker))
+                        if (ConvertTable(worker))
                         {
                             worker.ReportProgress(0, new ProgressArgs(ProgressKind.Summary, 0, OutputFile, ""));
                         }
@@ -230,7 +230,7 @@ namespace Conversion
             }
             if ((table != null) && (table.Length > 0))
             {
-                string tableFile = table + "." + App.AppCore.AppSettings.PendingText;
+                string tableFile = table + "." + App.AppCore.AppSettings.OutputExtension;
                 if (App.AppCore.AppSettings.SeparateFiles)
                 {
                     if (!isDirectory)
@@ -246,7 +246,7 @@ namespace Conversion
             }
             else
             {
-                string outputName = Path.ChangeExtension(Path.GetFileName(sourceFile), App.AppCore.AppSettings.PendingText);
+                string outputName = Path.ChangeExtension(Path.GetFileName(sourceFile), App.AppCore.AppSettings.OutputExtension);
                 if (App.AppCore.AppSettings.SeparateFiles)
                 {
                     if (!isDirectory)
@@ -263,13 +263,13 @@ namespace Conversion
             OutputFile = MapOutputPath(outputPath);
             if (File.Exists(OutputFile))
             {
-                ConflictPolicy = App.AppCore.AppSettings.OverwriteFile;
-                if (ConflictPolicy == Options.ConflictAction.askType)
+                FileConflictPolicy = App.AppCore.AppSettings.OverwriteFile;
+                if (FileConflictPolicy == Options.ConflictAction.askType)
                 {
                     worker.ReportProgress(0, new ProgressArgs(ProgressKind.AskFileConflict, 0, SourceFile, OutputFile));
                     ConflictResolved.WaitOne();
                 }
-                switch (ConflictPolicy)
+                switch (FileConflictPolicy)
                 {
                     case Options.ConflictAction.useType:
                         {
@@ -322,7 +322,7 @@ namespace Conversion
             return path;
         }
 
-        public virtual bool OnSourceOpenFailed(BackgroundWorker worker)
+        public virtual bool OpenSource(BackgroundWorker worker)
         {
             System.Windows.Forms.MessageBox.Show("Error in openSourceFile");
             return true;
@@ -354,7 +354,7 @@ namespace Conversion
             return true;
         }
 
-        public virtual bool ReportDone(BackgroundWorker worker)
+        public virtual bool ConvertTable(BackgroundWorker worker)
         {
             worker.ReportProgress(0, new ProgressArgs(ProgressKind.TableSummary, 100, OutputFile, ""));
             return true;
@@ -680,7 +680,7 @@ namespace Conversion
             return parsed;
         }
 
-        public void SaveLookupValue(String section)
+        public void ClearColumnSelection(String section)
         {
             if (section == null)
             {

@@ -386,7 +386,7 @@ namespace Transfer.Forms
             this.selectAllColumns.Name = "selectAllColumns";
             this.selectAllColumns.Size = new System.Drawing.Size(204, 22);
             this.selectAllColumns.Text = "Convert all columns";
-            this.selectAllColumns.Click += new System.EventHandler(this.includeInMulti_Click);
+            this.selectAllColumns.Click += new System.EventHandler(this.selectAllColumns_Click);
             // 
             // selectCertainColumns
             // 

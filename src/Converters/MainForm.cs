@@ -72,7 +72,7 @@ namespace Transfer.Forms
             this.encodingsList.SelectedIndex = AppCore.AppSettings.GetEncodingIndexByCodePage(AppCore.AppSettings.SourceCharset);
             AppCore.AppSettings.FillEncodingList(this.targetCharset);
             this.targetCharset.SelectedIndex = AppCore.AppSettings.GetEncodingIndexByCodePage(AppCore.AppSettings.TargetCharset);
-            this.openFileDlg.Filter = AppCore.AppSettings.SpareText + "All files (*.*)|*.*";
+            this.openFileDlg.Filter = AppCore.AppSettings.InputFilter + "All files (*.*)|*.*";
                 
             if (AppCore.AppSettings.InputFiles.Count > 0)
             {
@@ -129,8 +129,8 @@ namespace Transfer.Forms
             this.filesTree.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.filesTree_NodeMouseClick);
             ToolTip toolTip1 = new ToolTip();
             toolTip1.SetToolTip(this.updateSpinner, "The app is checking that tables in source files were not changed since last use.\nIt could take some time for large files.\nDo not worry, you can still use the program.");
-            this.saveFileDlg.DefaultExt = AppCore.AppSettings.PendingText;
-            this.saveFileDlg.Filter = AppCore.AppSettings.ReservedText + "All files (*.*)|*.*";
+            this.saveFileDlg.DefaultExt = AppCore.AppSettings.OutputExtension;
+            this.saveFileDlg.Filter = AppCore.AppSettings.OutputFilter + "All files (*.*)|*.*";
         }
         private void LoadTree()
         {
@@ -468,7 +468,7 @@ namespace Transfer.Forms
             return true;
         }
 
-        private void start()
+        private void CollectSettings()
         {
             SaveTree();
 
@@ -633,16 +633,16 @@ namespace Transfer.Forms
             }
             return null;
         } 
-        private TreeNode addToTreeView(string path, bool checked_)
+        private TreeNode addToTreeView(string path, bool isChecked)
         {
             TreeNode n = filesTree.Nodes.Add(path);
-            n.Checked = checked_;
+            n.Checked = isChecked;
             return n;
         }
-        private void addSheet(TreeNode parent, string caption, bool checked_)
+        private void addSheet(TreeNode parent, string caption, bool isChecked)
         {
             TreeNode n = parent.Nodes.Add(caption);
-            n.Checked = checked_;
+            n.Checked = isChecked;
 
         }
         private TreeNode treeSearch(string path)
@@ -715,7 +715,7 @@ namespace Transfer.Forms
                 }
                 AppCore.AppSettings.GetAppDataPath("");
                 saveFormSizeData();
-                start();
+                CollectSettings();
                 AppCore.AppSettings.SaveSettings();
             }
         }
@@ -955,7 +955,7 @@ namespace Transfer.Forms
             converting = true;
             this.backgroundPanel.BringToFront();
             nextButton.Text = "Stop";
-            start();
+            CollectSettings();
             AppCore.AppSettings.SaveSettings();
 
             if (AppCore.AppSettings.ValidateKey(AppCore.AppSettings.Key) != null)
@@ -1051,17 +1051,17 @@ namespace Transfer.Forms
                     AppCore.AppInfo.LogMessage(this.logWindow, n.Path);
                     break;
                 case ProgressKind.AskFileConflict:
-                    ConflictDialog dlgq1 = new ConflictDialog(n.Path, n.Detail, false);
-                    dlgq1.ShowDialog(this);
-                    AppCore.AppInfo.ConflictPolicy = dlgq1.SelectedAction;
-                    dlgq1.Dispose();
+                    ConflictDialog fileConflictDialog = new ConflictDialog(n.Path, n.Detail, false);
+                    fileConflictDialog.ShowDialog(this);
+                    AppCore.AppInfo.FileConflictPolicy = fileConflictDialog.SelectedAction;
+                    fileConflictDialog.Dispose();
                     AppCore.AppInfo.ConflictResolved.Set();
                     break;
                 case ProgressKind.AskTableConflict:
-                    ConflictDialog dlgq2 = new ConflictDialog(n.Path, n.Detail, true);
-                    dlgq2.ShowDialog(this);
-                    AppCore.AppInfo.FallbackPolicy = dlgq2.SelectedAction;
-                    dlgq2.Dispose();
+                    ConflictDialog tableConflictDialog = new ConflictDialog(n.Path, n.Detail, true);
+                    tableConflictDialog.ShowDialog(this);
+                    AppCore.AppInfo.TableConflictPolicy = tableConflictDialog.SelectedAction;
+                    tableConflictDialog.Dispose();
                     AppCore.AppInfo.ConflictResolved.Set();
                     break;
             }
@@ -1265,7 +1265,7 @@ namespace Transfer.Forms
         {
             removeFiles(sender, e);
         }
-        private void removeRecordsByCheckedState(bool checked_)
+        private void removeRecordsByCheckedState(bool isChecked)
         {
             bool repeat = false;
             do
@@ -1273,7 +1273,7 @@ namespace Transfer.Forms
                 repeat = false;
                 foreach (TreeNode tree in filesTree.Nodes)
                 {
-                    if (tree.Parent == null && tree.Checked == checked_)
+                    if (tree.Parent == null && tree.Checked == isChecked)
                     {
                         this.UnregisterNodeTree(tree);
                         tree.Remove();
@@ -1304,7 +1304,7 @@ namespace Transfer.Forms
         }
         private void expert(object sender, EventArgs e)
         {
-            start();
+            CollectSettings();
             CollectSources();
             ParameterEditorForm advancedSettings = new ParameterEditorForm();
             advancedSettings.SourceTree = filesTree;
@@ -1351,8 +1351,8 @@ namespace Transfer.Forms
         }
         private void filesTree_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char char_ = e.KeyChar;
-            switch (char_)
+            char keyChar = e.KeyChar;
+            switch (keyChar)
             {
                 default:
                     break;
@@ -1361,13 +1361,13 @@ namespace Transfer.Forms
                     return;
             }
         }
-        private void includeInMulti_Click(object sender, EventArgs e)
+        private void selectAllColumns_Click(object sender, EventArgs e)
         {
             this.UnregisterNode(this.filesTree.SelectedNode);
         }
         private void UnregisterNode(TreeNode node)
         {
-            AppCore.AppInfo.SaveLookupValue(this.NodeKey(node));
+            AppCore.AppInfo.ClearColumnSelection(this.NodeKey(node));
         }
         public void UnregisterNodeTree(TreeNode node)
         {

@@ -98,11 +98,11 @@ namespace Converter.Config {
         [System.Xml.Serialization.XmlIgnore]
         public List<string> SupportedExtensions = new List<string>();
         [System.Xml.Serialization.XmlIgnore]
-        public string PendingText = "";
+        public string OutputExtension = "";
         [System.Xml.Serialization.XmlIgnore]
-        public string SpareText = "";
+        public string InputFilter = "";
         [System.Xml.Serialization.XmlIgnore]
-        public string ReservedText = "";
+        public string OutputFilter = "";
         [System.Xml.Serialization.XmlIgnore]
         public string SettingsPath;
         [System.Xml.Serialization.XmlIgnore]
@@ -1309,7 +1309,7 @@ namespace Converter.Config {
             return lvi;
         }
 
-        public virtual ListViewItem EmptySheetItem() {
+        public virtual ListViewItem SheetItem() {
             return this.EmptyItem();
         }
 
@@ -1367,7 +1367,7 @@ namespace Converter.Config {
             return lvi;
         }
 
-        public virtual ListViewItem EmptyTableItem() {
+        public virtual ListViewItem TypeItem() {
             return this.EmptyItem();
         }
 

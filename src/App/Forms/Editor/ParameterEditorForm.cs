@@ -103,7 +103,7 @@ namespace App.Forms.Editor
         {
             paramList.Items.Add(CreateHeaderItem("; -- Output parameters -- "));
             paramList.Items.Add(App.AppCore.AppSettings.OutputItem());
-            paramList.Items.Add(App.AppCore.AppSettings.EmptySheetItem());
+            paramList.Items.Add(App.AppCore.AppSettings.SheetItem());
             paramList.Items.Add(App.AppCore.AppSettings.SeparateItem());
             paramList.Items.Add(App.AppCore.AppSettings.CharsetOutItem());
             paramList.Items.Add(App.AppCore.AppSettings.FilesItem());
@@ -144,7 +144,7 @@ namespace App.Forms.Editor
             paramList.Items.Add(App.AppCore.AppSettings.FieldNamesNameItem());
             paramList.Items.Add(App.AppCore.AppSettings.AddGoItem());
             paramList.Items.Add(App.AppCore.AppSettings.DropTableItem());
-            paramList.Items.Add(App.AppCore.AppSettings.EmptyTableItem());
+            paramList.Items.Add(App.AppCore.AppSettings.TypeItem());
             paramList.Items.Add(App.AppCore.AppSettings.EmptyQuotesTypeItem());
             paramList.Items.Add(App.AppCore.AppSettings.FirstLineItem());
             paramList.Items.Add(App.AppCore.AppSettings.AllCharacterItem());
