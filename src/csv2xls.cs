@@ -54,8 +54,7 @@ namespace CsvToXls {
 		}
 		public override List<string> ListSourceTables(string fileName, bool all)
 		{
-			var lstPages = new List<string>();
-			return lstPages;
+			return new List<string>();
 		}
         public override bool OpenSource(BackgroundWorker callback) {
             try {
@@ -226,8 +225,8 @@ namespace CsvToXls {
 			return lstRows;
 		}
         public override bool ConvertWhole(BackgroundWorker callback) {
-            var f = new FileInfo(this.SourceFile);
-            var n = f.Length;
+            var file = new FileInfo(this.SourceFile);
+            var fileSize = file.Length;
             this.Progress = 100;
             callback.ReportProgress(0, new ProgressArgs(ProgressKind.ProgressReset, this.Progress, "", ""));
             if (!this.OpenWorkbook(callback)) {
@@ -238,9 +237,9 @@ namespace CsvToXls {
                 CurrentTable = AppCore.AppSettings.SingleSheet;
             var fmt = this.workbook.AddFormat();
             fmt.SetNumberFormat(NumberFormat.ShortDate);
-            long c = 0;
+            long readSize = 0;
             string line;
-            int numCell=0;
+            int records=0;
             int part=0;
             int lastPercent = -1;
             for (var i=0;i<AppCore.AppSettings.StartRow;i++)
@@ -253,27 +252,27 @@ namespace CsvToXls {
                             part++;
                             this.rowIndex = 0;
                         }
-                        var z=this.PrepareSheet(part,callback);
-                        if (z==-1){
+                        var prepared=this.PrepareSheet(part,callback);
+                        if (prepared==-1){
                             this.Cancelled = true;
                             this.SaveWorkbook(callback);
                             return false;
                         }
-                        if (z==0){
+                        if (prepared==0){
                             callback.ReportProgress(0, new ProgressArgs(ProgressKind.SkippedTable, 0, CurrentTable, ""));
                             return this.SaveWorkbook(callback);
                         }
                     }
-                    if (numCell > MaxRecords)
+                    if (records > MaxRecords)
                         break;
-                    numCell++;
+                    records++;
                     if (Cancelled)
                         break;
-                    c += line.Length;
-                    var iP = (int)(100*c/n);
-                    if (lastPercent != iP){
-                        callback.ReportProgress(iP, new ProgressArgs(ProgressKind.ProgressStep, iP, "", ""));
-                        lastPercent = iP;
+                    readSize += line.Length;
+                    var percent = (int)(100*readSize/fileSize);
+                    if (lastPercent != percent){
+                        callback.ReportProgress(percent, new ProgressArgs(ProgressKind.ProgressStep, percent, "", ""));
+                        lastPercent = percent;
                     }
 
                     var colCell = this.SplitFields(line);
@@ -354,7 +353,7 @@ namespace CsvToXls {
                 }
             } catch (SpreadsheetException) {
                 this.Cancelled = true;
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, numCell.ToString() + " __ " + this.workbook.ErrorMessage(), ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, records.ToString() + " __ " + this.workbook.ErrorMessage(), ""));
             }
             if (!this.SaveWorkbook(callback))
                 return false;
@@ -363,46 +362,44 @@ namespace CsvToXls {
 			return true;
 		}
         private double ParseDate(string strDate){
-            double D=0;
-            string D_I;
-            string D_II;
-            string D_III;
+            string dayText;
+            string monthText;
+            string yearText;
             switch (AppCore.AppSettings.DateFormat){
                 case DateType.YearMonthDayDash:
                 case DateType.YearMonthDayDot:
                 case DateType.YearMonthDaySlash:
-                    D_I=strDate.Substring(8,2);
-                    D_II=strDate.Substring(5,2);
-                    D_III=strDate.Substring(0,4);
+                    dayText=strDate.Substring(8,2);
+                    monthText=strDate.Substring(5,2);
+                    yearText=strDate.Substring(0,4);
                     break;
                 case DateType.DayMonthYearDash:
                 case DateType.DayMonthYearDot:
                 case DateType.DayMonthYearSlash:
-                    D_I=strDate.Substring(0,2);
-                    D_II=strDate.Substring(3,2);
-                    D_III=strDate.Substring(6,4);
+                    dayText=strDate.Substring(0,2);
+                    monthText=strDate.Substring(3,2);
+                    yearText=strDate.Substring(6,4);
                     break;
                 case DateType.MonthDayYearDash:
                 case DateType.MonthDayYearDot:
                 case DateType.MonthDayYearSlash:
-                    D_II=strDate.Substring(0,2);
-                    D_I=strDate.Substring(3,2);
-                    D_III=strDate.Substring(6,4);
+                    monthText=strDate.Substring(0,2);
+                    dayText=strDate.Substring(3,2);
+                    yearText=strDate.Substring(6,4);
                     break;
                 default:
-                    D_I=strDate.Substring(6,2);
-                    D_II=strDate.Substring(4,2);
-                    D_III=strDate.Substring(0,4);
+                    dayText=strDate.Substring(6,2);
+                    monthText=strDate.Substring(4,2);
+                    yearText=strDate.Substring(0,4);
                     break;
             }
-			int D_iDay;
-			int.TryParse(D_I, out D_iDay);
-			int D_iMonth;
-			int.TryParse(D_II, out D_iMonth);
-			int D_iYear;
-			int.TryParse(D_III, out D_iYear);
-            D = this.workbook.DateToNumber(D_iYear, D_iMonth, D_iDay, 0, 0, 0, 0);
-            return D;
+			int day;
+			int.TryParse(dayText, out day);
+			int month;
+			int.TryParse(monthText, out month);
+			int year;
+			int.TryParse(yearText, out year);
+            return this.workbook.DateToNumber(year, month, day, 0, 0, 0, 0);
         }
         private string CleanText(string field){
             field = AppCore.AppSettings.TrimSpaces(field);

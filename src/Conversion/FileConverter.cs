@@ -110,8 +110,7 @@ namespace Conversion
 
         public virtual List<string> ListSourceTables(string fileName, bool all)
         {
-            List<string> tables = new List<string>();
-            return tables;
+            return new List<string>();
         }
 
         public bool CheckSourceExists(BackgroundWorker worker)
@@ -612,13 +611,13 @@ namespace Conversion
             {
                 return -1;
             }
-            Array parts = value.Split(new char[] { ';' });
+            string[] parts = value.Split(new char[] { ';' });
             found++;
             if (parts != null)
             {
                 if (parts.Length > 0)
                 {
-                    string first = (string)parts.GetValue(0);
+                    string first = parts[0];
                     if (first != "=")
                     {
                         name = first;
@@ -627,7 +626,7 @@ namespace Conversion
                 }
                 if (parts.Length > 1)
                 {
-                    extra = (string)parts.GetValue(1);
+                    extra = parts[1];
                     found++;
                 }
             }
