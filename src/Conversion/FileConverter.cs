@@ -527,23 +527,23 @@ namespace Conversion
             int dateLength = 10;
             switch (App.AppCore.AppSettings.DateFormat)
             {
-                case 0:
-                case 1:
-                case 2:
+                case Options.DateType.DayMonthYearDot:
+                case Options.DateType.MonthDayYearDot:
+                case Options.DateType.YearMonthDayDot:
                     {
                         dateSeparator = ".";
                         break;
                     }
-                case 3:
-                case 4:
-                case 5:
+                case Options.DateType.DayMonthYearDash:
+                case Options.DateType.MonthDayYearDash:
+                case Options.DateType.YearMonthDayDash:
                     {
                         dateSeparator = "-";
                         break;
                     }
-                case 6:
-                case 7:
-                case 8:
+                case Options.DateType.DayMonthYearSlash:
+                case Options.DateType.MonthDayYearSlash:
+                case Options.DateType.YearMonthDaySlash:
                     {
                         dateSeparator = "/";
                         break;
@@ -556,21 +556,21 @@ namespace Conversion
             }
             switch (App.AppCore.AppSettings.DateFormat)
             {
-                case 0:
-                case 3:
-                case 6:
+                case Options.DateType.DayMonthYearDot:
+                case Options.DateType.DayMonthYearDash:
+                case Options.DateType.DayMonthYearSlash:
                     {
                         result = string.Format("{0:00}{1}{2:00}{3}{4:0000} {5:00}:{6:00}:{7:00}", day, dateSeparator, month, dateSeparator, year, hour, minute, second);
                         break;
                     }
-                case 1:
-                case 4:
-                case 7:
+                case Options.DateType.MonthDayYearDot:
+                case Options.DateType.MonthDayYearDash:
+                case Options.DateType.MonthDayYearSlash:
                     {
                         result = string.Format("{0:00}{1}{2:00}{3}{4:0000} {5:00}:{6:00}:{7:00}", month, dateSeparator, day, dateSeparator, year, hour, minute, second);
                         break;
                     }
-                case 8:
+                case Options.DateType.YearMonthDaySlash:
                 default:
                     {
                         result = string.Format("{0:0000}{1}{2:00}{3}{4:00} {5:00}:{6:00}:{7:00}", year, dateSeparator, month, dateSeparator, day, hour, minute, second);

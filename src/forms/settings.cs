@@ -629,25 +629,25 @@ namespace Converter.Config {
                     
                     if( larg.StartsWith("-date=") ) {
                         if( larg.EndsWith("=dd.mm.yyyy") )
-                            this.DateFormat = 0;
+                            this.DateFormat = Options.DateType.DayMonthYearDot;
                         else if( larg.EndsWith("=mm.dd.yyyy") )
-                            this.DateFormat = 1;
+                            this.DateFormat = Options.DateType.MonthDayYearDot;
                         else if( larg.EndsWith("=yyyy.mm.dd") )
-                            this.DateFormat = 2;
+                            this.DateFormat = Options.DateType.YearMonthDayDot;
                         else if( larg.EndsWith("=dd-mm-yyyy") )
-                            this.DateFormat = 3;
+                            this.DateFormat = Options.DateType.DayMonthYearDash;
                         else if( larg.EndsWith("=mm-dd-yyyy") )
-                            this.DateFormat = 4;
+                            this.DateFormat = Options.DateType.MonthDayYearDash;
                         else if( larg.EndsWith("=yyyy-mm-dd") )
-                            this.DateFormat = 5;
+                            this.DateFormat = Options.DateType.YearMonthDayDash;
                         else if( larg.EndsWith("=dd/mm/yyyy") )
-                            this.DateFormat = 6;
+                            this.DateFormat = Options.DateType.DayMonthYearSlash;
                         else if( larg.EndsWith("=mm/dd/yyyy") )
-                            this.DateFormat = 7;
+                            this.DateFormat = Options.DateType.MonthDayYearSlash;
                         else if( larg.EndsWith("=yyyy/mm/dd") )
-                            this.DateFormat = 8;
+                            this.DateFormat = Options.DateType.YearMonthDaySlash;
                         else if( larg.EndsWith("=yyyymmdd") )
-                            this.DateFormat = 9;
+                            this.DateFormat = Options.DateType.YearMonthDay;
                     }
                     
                     if( larg.StartsWith("-nulldate=") )
@@ -670,8 +670,8 @@ namespace Converter.Config {
                             this.TypeOfFile = 5;
                         else if( larg.EndsWith("=dbase7") )
                             this.TypeOfFile = 6;
-                        if( larg.EndsWith("=xls") ) this.TypeOfFile = 0;
-                        if( larg.EndsWith("=xlsx") ) this.TypeOfFile = 1;
+                        if( larg.EndsWith("=xls") ) this.TypeOfFile = Options.XLSTypes.Xls;
+                        if( larg.EndsWith("=xlsx") ) this.TypeOfFile = Options.XLSTypes.Xlsx;
                         if( larg.EndsWith("=mdb") ) this.TypeOfFile = 0;
                         if( larg.EndsWith("=accdb") ) this.TypeOfFile = 1;
                         if( larg.EndsWith("=compact") ) this.TypeOfFile = 0;
@@ -1130,7 +1130,7 @@ namespace Converter.Config {
 
         public string ExcelExtension() {
             int type = this.TypeOfFile;
-            if( type==1 ) return "xlsx";
+            if( type==Options.XLSTypes.Xlsx ) return "xlsx";
             return "xls";
         }
 
@@ -1236,23 +1236,23 @@ namespace Converter.Config {
             {
             default:
                 return "dd.mm.yyyy";
-            case 1:
+            case Options.DateType.MonthDayYearDot:
                 return "mm.dd.yyyy";
-            case 2:
+            case Options.DateType.YearMonthDayDot:
                 return "yyyy.mm.dd";
-            case 3:
+            case Options.DateType.DayMonthYearDash:
                 return "dd-mm-yyyy";
-            case 4:
+            case Options.DateType.MonthDayYearDash:
                 return "mm-dd-yyyy";
-            case 5:
+            case Options.DateType.YearMonthDayDash:
                 return "yyyy-mm-dd";
-            case 6:
+            case Options.DateType.DayMonthYearSlash:
                 return "dd/mm/yyyy";
-            case 7:
+            case Options.DateType.MonthDayYearSlash:
                 return "mm/dd/yyyy";
-            case 8:
+            case Options.DateType.YearMonthDaySlash:
                 return "yyyy/mm/dd";
-            case 9:
+            case Options.DateType.YearMonthDay:
                 return "yyyymmdd";
             }
         }
