@@ -462,7 +462,7 @@ namespace Converters.Properties {
         internal Resources() {
         }
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceStore {
+        internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Converters.Properties.Resources", typeof(Resources).Assembly);
@@ -479,17 +479,17 @@ namespace Converters.Properties {
         }
         internal static System.Drawing.Bitmap csv2xls {
             get {
-                object obj = ResourceStore.GetObject("csv2xls", resourceCulture);
+                object obj = ResourceManager.GetObject("csv2xls", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         internal static System.Drawing.Icon Csv2xlsIcon() {
-            object obj = ResourceStore.GetObject("csv2xlsico", resourceCulture);
+            object obj = ResourceManager.GetObject("csv2xlsico", resourceCulture);
             return ((System.Drawing.Icon)(obj));
         }
         internal static System.Drawing.Bitmap spinner {
             get {
-                object obj = ResourceStore.GetObject("spinner", resourceCulture);
+                object obj = ResourceManager.GetObject("spinner", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -62,7 +62,7 @@ namespace Transfer.Forms
         {
             AppCore.AppSettings.GetAppDataPath("");
 
-            object ico = Resources.ResourceStore.GetObject(AppCore.AppInfo.GetProductCode() + "ico");
+            object ico = Resources.ResourceManager.GetObject(AppCore.AppInfo.GetProductCode() + "ico");
             if (ico is Icon)
                 this.Icon = ico as Icon;
 

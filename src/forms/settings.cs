@@ -961,17 +961,17 @@ namespace Converter.Config {
         }
 
         public string GetAppDataPath(string fileName) {
-            string testFileName = Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( Process.GetCurrentProcess().MainModule.FileName ) );
-            string testPath = Path.Combine(
+            string appName = Path.GetFileNameWithoutExtension( Path.GetFileNameWithoutExtension( Process.GetCurrentProcess().MainModule.FileName ) );
+            string appDataPath = Path.Combine(
                 System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData),
-                testFileName
+                appName
             );
-            if( !Directory.Exists(testPath) && fileName=="" ) {
-                Directory.CreateDirectory(testPath);
+            if( !Directory.Exists(appDataPath) && fileName=="" ) {
+                Directory.CreateDirectory(appDataPath);
             }
             if( fileName!="" )
-                return Path.Combine( testPath, fileName );
-            return testPath;
+                return Path.Combine( appDataPath, fileName );
+            return appDataPath;
         }
 
         public string ApplyCrlfRule(string srcText) {
@@ -999,8 +999,8 @@ namespace Converter.Config {
             return srcText;
         }
 
-        public void SendUsagePing(string nErrMod) {
-            if( nErrMod.Length>0 ) return;
+        public void SendUsagePing(string eventName) {
+            if( eventName.Length>0 ) return;
             string appName = App.AppCore.AppInfo.GetProductCode();
             string appVer  = App.AppCore.AppInfo.GetVersion();
             string osArch  = "";
@@ -1009,7 +1009,7 @@ namespace Converter.Config {
             WebBrowser wb = new WebBrowser();
             wb.AllowNavigation = true;
             wb.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnPingCompleted);
-            wb.Navigate( App.AppCore.AppInfo.SiteUrl+"ping/"+appName+"/"+nErrMod+"/"+osArch+"/"+appVer+"/" );
+            wb.Navigate( App.AppCore.AppInfo.SiteUrl+"ping/"+appName+"/"+eventName+"/"+osArch+"/"+appVer+"/" );
         }
 
         void OnPingCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {
@@ -1055,7 +1055,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem SeparateItem() {
-            ListViewItem lvi = new ListViewItem("-separate="+BoolTextExtensions2.ToBitString(this.SeparateFiles));
+            ListViewItem lvi = new ListViewItem("-separate="+BoolText.ToBitString(this.SeparateFiles));
             lvi.Checked = true;
             return lvi;
         }
@@ -1079,19 +1079,19 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem HeaderItem() {
-            ListViewItem lvi = new ListViewItem("-header="+BoolTextExtensions2.ToBitString(this.FileHeader));
+            ListViewItem lvi = new ListViewItem("-header="+BoolText.ToBitString(this.FileHeader));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem BodyItem() {
-            ListViewItem lvi = new ListViewItem("-info="+BoolTextExtensions2.ToBitString(this.FileBody));
+            ListViewItem lvi = new ListViewItem("-info="+BoolText.ToBitString(this.FileBody));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem TypesItem() {
-            ListViewItem lvi = new ListViewItem("-types="+BoolTextExtensions2.ToBitString(this.TypesInFile));
+            ListViewItem lvi = new ListViewItem("-types="+BoolText.ToBitString(this.TypesInFile));
             lvi.Checked = true;
             return lvi;
         }
@@ -1179,13 +1179,13 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem QuotesItem() {
-            ListViewItem lvi = new ListViewItem("-quotes="+BoolTextExtensions2.ToBitString(this.TextInQuotes));
+            ListViewItem lvi = new ListViewItem("-quotes="+BoolText.ToBitString(this.TextInQuotes));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem AllInQuotesItem() {
-            ListViewItem lvi = new ListViewItem("-allinquotes="+BoolTextExtensions2.ToBitString(this.AllInQuotes));
+            ListViewItem lvi = new ListViewItem("-allinquotes="+BoolText.ToBitString(this.AllInQuotes));
             lvi.Checked = true;
             return lvi;
         }
@@ -1203,7 +1203,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem SkipDeletedItem() {
-            ListViewItem lvi = new ListViewItem("-skipdel="+BoolTextExtensions2.ToBitString(this.SkipDeleted));
+            ListViewItem lvi = new ListViewItem("-skipdel="+BoolText.ToBitString(this.SkipDeleted));
             lvi.Checked = true;
             return lvi;
         }
@@ -1264,7 +1264,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem NullDateItem() {
-            ListViewItem lvi = new ListViewItem("-nulldate="+BoolTextExtensions2.ToBitString(this.DateAsNull));
+            ListViewItem lvi = new ListViewItem("-nulldate="+BoolText.ToBitString(this.DateAsNull));
             lvi.Checked = true;
             return lvi;
         }
@@ -1314,43 +1314,43 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem RecallItem() {
-            ListViewItem lvi = new ListViewItem("-recall="+BoolTextExtensions2.ToBitString(this.RecallDeleted));
+            ListViewItem lvi = new ListViewItem("-recall="+BoolText.ToBitString(this.RecallDeleted));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem RecordNumbersItem() {
-            ListViewItem lvi = new ListViewItem("-recno="+BoolTextExtensions2.ToBitString(this.RecordNumbers));
+            ListViewItem lvi = new ListViewItem("-recno="+BoolText.ToBitString(this.RecordNumbers));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem DeletionMarkItem() {
-            ListViewItem lvi = new ListViewItem("-deletionmark="+BoolTextExtensions2.ToBitString(this.DeletionMark));
+            ListViewItem lvi = new ListViewItem("-deletionmark="+BoolText.ToBitString(this.DeletionMark));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem CDataItem() {
-            ListViewItem lvi = new ListViewItem("-cdata="+BoolTextExtensions2.ToBitString(this.CData));
+            ListViewItem lvi = new ListViewItem("-cdata="+BoolText.ToBitString(this.CData));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem BracketsItem() {
-            ListViewItem lvi = new ListViewItem("-brackets="+BoolTextExtensions2.ToBitString(this.Brackets));
+            ListViewItem lvi = new ListViewItem("-brackets="+BoolText.ToBitString(this.Brackets));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem BackticksItem() {
-            ListViewItem lvi = new ListViewItem("-backticks="+BoolTextExtensions2.ToBitString(this.Backticks));
+            ListViewItem lvi = new ListViewItem("-backticks="+BoolText.ToBitString(this.Backticks));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem FieldNamesNameItem() {
-            ListViewItem lvi = new ListViewItem("-names="+BoolTextExtensions2.ToBitString(this.FieldNames));
+            ListViewItem lvi = new ListViewItem("-names="+BoolText.ToBitString(this.FieldNames));
             lvi.Checked = true;
             return lvi;
         }
@@ -1362,7 +1362,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem DropTableItem() {
-            ListViewItem lvi = new ListViewItem("-drop="+BoolTextExtensions2.ToBitString(this.DropTable));
+            ListViewItem lvi = new ListViewItem("-drop="+BoolText.ToBitString(this.DropTable));
             lvi.Checked = true;
             return lvi;
         }
@@ -1388,25 +1388,25 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem FirstLineItem() {
-            ListViewItem lvi = new ListViewItem("-fieldnames="+BoolTextExtensions2.ToBitString(this.FirstLine));
+            ListViewItem lvi = new ListViewItem("-fieldnames="+BoolText.ToBitString(this.FirstLine));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem AllCharacterItem() {
-            ListViewItem lvi = new ListViewItem("-allchar="+BoolTextExtensions2.ToBitString(this.AllCharacter));
+            ListViewItem lvi = new ListViewItem("-allchar="+BoolText.ToBitString(this.AllCharacter));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem UpperNamesItem() {
-            ListViewItem lvi = new ListViewItem("-uppercase="+BoolTextExtensions2.ToBitString(this.UpperNames));
+            ListViewItem lvi = new ListViewItem("-uppercase="+BoolText.ToBitString(this.UpperNames));
             lvi.Checked = true;
             return lvi;
         }
 
         public virtual ListViewItem MemoCharacterItem() {
-            ListViewItem lvi = new ListViewItem("-memochar="+BoolTextExtensions2.ToBitString(this.MemoCharacter));
+            ListViewItem lvi = new ListViewItem("-memochar="+BoolText.ToBitString(this.MemoCharacter));
             lvi.Checked = true;
             return lvi;
         }
@@ -1424,7 +1424,7 @@ namespace Converter.Config {
         }
 
         public virtual ListViewItem SkipZeroesItem() {
-            ListViewItem lvi = new ListViewItem("-skipzero="+BoolTextExtensions2.ToBitString(this.SkipZeroes));
+            ListViewItem lvi = new ListViewItem("-skipzero="+BoolText.ToBitString(this.SkipZeroes));
             lvi.Checked = true;
             return lvi;
         }

@@ -24,7 +24,7 @@ namespace Bootstrap {
     }
 }
 namespace BoolTextExtensions {
-    public static class BoolTextExtensions2 {
+    public static class BoolText {
         public static string ToBitString(bool value) {
             return value ? "1" : "0";
         }

@@ -34,7 +34,7 @@ namespace App.Forms
         {
             Bootstrap.Initializer.EnsureInitialized();
             InitializeComponent();
-            object logo = Converters.Properties.Resources.ResourceStore.GetObject(App.AppCore.AppInfo.GetProductCode());
+            object logo = Converters.Properties.Resources.ResourceManager.GetObject(App.AppCore.AppInfo.GetProductCode());
             if (logo is System.Drawing.Image)
             {
                 logoBox.Image = logo as System.Drawing.Image;
