@@ -171,7 +171,7 @@ namespace App.Forms.Editor
         }
 
         /// <summary>
-        /// Character encodings
+        /// Column widths and types
         /// </summary>
         public void AddListParameters()
         {
