@@ -847,7 +847,7 @@ namespace Transfer.Forms
                 outputBox.Items.RemoveAt(15);
         }
 
-        private void saveTablePath(string p)
+        private void saveOutputPath(string p)
         {
             if (p.Trim().Length == 0) return;
             if (AppCore.AppSettings.OutputFile == p) return;
@@ -857,7 +857,7 @@ namespace Transfer.Forms
         private void OutFileClick(object sender, EventArgs e)
         {
             if (this.saveFileDlg.ShowDialog() == DialogResult.OK)
-                this.saveTablePath(this.saveFileDlg.FileName);
+                this.saveOutputPath(this.saveFileDlg.FileName);
         }
         private void OutFolderClick(object sender, EventArgs e)
         {
@@ -865,7 +865,7 @@ namespace Transfer.Forms
             {
                 dlg.Description = "Select a folder";
                 if (dlg.ShowDialog() == DialogResult.OK)
-                    this.saveTablePath(dlg.SelectedPath);
+                    this.saveOutputPath(dlg.SelectedPath);
             }
         }
         private void separate_CheckedChanged(object sender, EventArgs e)
@@ -932,7 +932,7 @@ namespace Transfer.Forms
         }
         private void outputBox_Leave(object sender, EventArgs e)
         {
-            this.saveTablePath(this.outputBox.Text.Trim());
+            this.saveOutputPath(this.outputBox.Text.Trim());
             AppCore.AppSettings.OutputFiles.Clear();
             foreach(var item in outputBox.Items)
                 AppCore.AppSettings.OutputFiles.Add(item.ToString());
@@ -1265,7 +1265,7 @@ namespace Transfer.Forms
         {
             removeFiles(sender, e);
         }
-        private void removeRecordsByCheckedState(bool isChecked)
+        private void removeFilesByCheckedState(bool isChecked)
         {
             bool repeat = false;
             do
@@ -1285,11 +1285,11 @@ namespace Transfer.Forms
         }
         private void removeCheckedFiles_Click(object sender, EventArgs e)
         {
-            removeRecordsByCheckedState(true);
+            removeFilesByCheckedState(true);
         }
         private void removeUnchecked_Click(object sender, EventArgs e)
         {
-            removeRecordsByCheckedState(false);
+            removeFilesByCheckedState(false);
         }
         private void removeAllFiles_Click(object sender, EventArgs e)
         {
