@@ -239,7 +239,7 @@ namespace CsvToXls {
             fmt.SetNumberFormat(NumberFormat.ShortDate);
             long readSize = 0;
             string line;
-            int records=0;
+            int numCell=0;
             int part=0;
             int lastPercent = -1;
             for (var i=0;i<AppCore.AppSettings.StartRow;i++)
@@ -263,9 +263,9 @@ namespace CsvToXls {
                             return this.SaveWorkbook(callback);
                         }
                     }
-                    if (records > MaxRecords)
+                    if (numCell > MaxRecords)
                         break;
-                    records++;
+                    numCell++;
                     if (Cancelled)
                         break;
                     readSize += line.Length;
@@ -353,7 +353,7 @@ namespace CsvToXls {
                 }
             } catch (SpreadsheetException) {
                 this.Cancelled = true;
-                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, records.ToString() + " __ " + this.workbook.ErrorMessage(), ""));
+                callback.ReportProgress(0, new ProgressArgs(ProgressKind.Message, 0, numCell.ToString() + " __ " + this.workbook.ErrorMessage(), ""));
             }
             if (!this.SaveWorkbook(callback))
                 return false;
